@@ -149,7 +149,8 @@ public class General : MonoBehaviour {
 	}
 
 	public void RestartGame () {
-		
+		LoadingScript.leveltoload = Application.loadedLevel;
+		Application.LoadLevel(12);
 	}
 
 	public void MainMenu () {
@@ -160,7 +161,7 @@ public class General : MonoBehaviour {
 	}
 
 	public void Resume () {
-
+		Time.timeScale = 1;
 	}
 
 		public void QuitGameYes () {

@@ -148,7 +148,7 @@ public class LevelManager : MonoBehaviour {
 			case 8: 
 			//RUN A SPECIAL DISTANCE
 				targetLabel.text = "TARGET : Run for 200.00 KMs";
-				if (targetDistance >= 500){
+				if (targetDistance >= 200){
 				General.levelComplete = true;
 				PlayerPrefs.SetInt("DISTANCELV9", 1);
 				LeaderboardManager.ach8 = true;
@@ -158,7 +158,7 @@ public class LevelManager : MonoBehaviour {
 			case 9: 
 			//RUN A SPECIAL DISTANCE
 				targetLabel.text = "TARGET : Run for 400.00 KMs";
-				if (targetDistance >= 1000){
+				if (targetDistance >= 400){
 				General.levelComplete = true;
 				PlayerPrefs.SetInt("DISTANCELV10", 1);
 				LeaderboardManager.ach9 = true;
@@ -168,7 +168,7 @@ public class LevelManager : MonoBehaviour {
 			case 10: 
 			//RUN A SPECIAL DISTANCE
 				targetLabel.text = "TARGET : Run for 500.00 KMs";
-				if (targetDistance >= 5000){
+				if (targetDistance >= 500){
 				General.levelComplete = true;
 				LeaderboardManager.ach10 = true;
 			}

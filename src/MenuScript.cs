@@ -2515,9 +2515,8 @@ public class MenuScript : MonoBehaviour {
 			if (PlayerPrefs.GetInt("Currency")>=100){
 				PlayerPrefs.SetInt("Currency",PlayerPrefs.GetInt("Currency")-100);
 				PlayerPrefs.SetInt("CAR"+carcounter.ToString()+"SPEEDLEVEL",2);
-					// The base is the component's current value, not the value just saved in
-					// PlayerPrefs, so the result depends on the component being refreshed between
-					// purchases.
+					// The base is the component's current value, which each step sets to the value
+					// it saves, so the next purchase starts from there.
 					float a=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed;
 					float b=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeSpeed;
 					float c=cars[carcounter].GetComponent<MainMenuCarScript>().mintUpgradeSpeed;
@@ -2525,6 +2524,7 @@ public class MenuScript : MonoBehaviour {
 					d=d/4;
 					d=a+d;				
 					PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"SPEED",d);
+					cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed=d;
 					speedFillBar.fillAmount=d/420;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
@@ -2541,6 +2541,7 @@ public class MenuScript : MonoBehaviour {
 				d=d/4;
 				d=a+d;
 				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"SPEED",d);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed=d;
 				speedFillBar.fillAmount=d/420;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
@@ -2557,6 +2558,7 @@ public class MenuScript : MonoBehaviour {
 				d=d/4;
 				d=a+d;
 				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"SPEED",d);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed=d;
 				speedFillBar.fillAmount=d/420;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
@@ -2573,6 +2575,7 @@ public class MenuScript : MonoBehaviour {
 				d=d/4;
 				d=a+d;
 				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"SPEED",d);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed=d;
 				speedFillBar.fillAmount=d/420;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
@@ -2596,6 +2599,7 @@ public class MenuScript : MonoBehaviour {
 				d=d/4;
 				d=a+d;				
 				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"HANDLING",d);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling=d;
 				handlingFillBar.fillAmount=d/20;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
@@ -2612,6 +2616,7 @@ public class MenuScript : MonoBehaviour {
 				d=d/4;
 				d=a+d;
 				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"HANDLING",d);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling=d;
 				handlingFillBar.fillAmount=d/20;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
@@ -2628,6 +2633,7 @@ public class MenuScript : MonoBehaviour {
 				d=d/4;
 				d=a+d;
 				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"HANDLING",d);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling=d;
 				handlingFillBar.fillAmount=d/20;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
@@ -2644,6 +2650,7 @@ public class MenuScript : MonoBehaviour {
 				d=d/4;
 				d=a+d;
 				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"HANDLING",d);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling=d;
 				handlingFillBar.fillAmount=d/20;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
@@ -2669,6 +2676,7 @@ public class MenuScript : MonoBehaviour {
 				d=a+d;
 				
 				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"BRAKES",d);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake=d;
 				brakesFillBar.fillAmount=d/10000;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
@@ -2685,6 +2693,7 @@ public class MenuScript : MonoBehaviour {
 				d=d/4;
 				d=a+d;
 				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"BRAKES",d);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake=d;
 				brakesFillBar.fillAmount=d/10000;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
@@ -2701,6 +2710,7 @@ public class MenuScript : MonoBehaviour {
 				d=d/4;
 				d=a+d;
 				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"BRAKES",d);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake=d;
 				brakesFillBar.fillAmount=d/10000;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
@@ -2717,6 +2727,7 @@ public class MenuScript : MonoBehaviour {
 				d=d/4;
 				d=a+d;
 				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"BRAKES",d);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake=d;
 				brakesFillBar.fillAmount=d/10000;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();

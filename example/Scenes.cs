@@ -130,25 +130,21 @@ public static class Scenes
 		return button;
 	}
 
-	/// <summary>A part holder with its 10 variants as children.</summary>
-	static GameObject Part(GameObject car, string name)
+	/// <summary>Gives a car script its body, 10 paints and its part holders, each with 10 variants.</summary>
+	static void Dress(Component script)
 	{
-		GameObject part = Obj(name, car);
-		for (int i = 1; i <= 10; i++)
-			Obj(name + " " + i, part);
-		return part;
-	}
-
-	static GameObject Body(GameObject car)
-	{
+		GameObject car = script.gameObject;
 		GameObject body = Obj("Body", car);
 		body.AddComponent<MeshRenderer>().material = new Material { name = "Stock paint" };
-		return body;
-	}
-
-	static Material[] Paints()
-	{
-		return Enumerable.Range(1, 10).Select(i => new Material { name = "Paint " + i }).ToArray();
+		script.GetType().GetField("body").SetValue(script, body);
+		script.GetType().GetField("colors").SetValue(script, Enumerable.Range(1, 10).Select(i => new Material { name = "Paint " + i }).ToArray());
+		foreach (string name in new[] { "spoiler", "hood", "neon", "tyreFL", "tyreFR", "tyreRL", "tyreRR" })
+		{
+			GameObject part = Obj(name, car);
+			for (int i = 1; i <= 10; i++)
+				Obj(name + " " + i, part);
+			script.GetType().GetField(name).SetValue(script, part);
+		}
 	}
 
 	/// <summary>Fills each widget, label, panel and object field the scene left empty.</summary>
@@ -285,15 +281,7 @@ public static class Scenes
 		script.maxUpgradeHandling = 18;
 		script.minUpgradeBrake = 2000;
 		script.maxUpgradeBrake = 6000;
-		script.body = Body(car);
-		script.colors = Paints();
-		script.spoiler = Part(car, "Spoiler");
-		script.hood = Part(car, "Hood");
-		script.neon = Part(car, "Neon");
-		script.tyreFL = Part(car, "Tyre FL");
-		script.tyreFR = Part(car, "Tyre FR");
-		script.tyreRL = Part(car, "Tyre RL");
-		script.tyreRR = Part(car, "Tyre RR");
+		Dress(script);
 		return car;
 	}
 
@@ -337,15 +325,7 @@ public static class Scenes
 		car.maxUpgradeSpeed = 300;
 		car.maxUpgradeHandling = 18;
 		car.maxUpgradeBrake = 6000;
-		car.body = Body(player);
-		car.colors = Paints();
-		car.spoiler = Part(player, "Spoiler");
-		car.hood = Part(player, "Hood");
-		car.neon = Part(player, "Neon");
-		car.tyreFL = Part(player, "Tyre FL");
-		car.tyreFR = Part(player, "Tyre FR");
-		car.tyreRL = Part(player, "Tyre RL");
-		car.tyreRR = Part(player, "Tyre RR");
+		Dress(car);
 		player.AddComponent<HR_PlayerHandler>();
 		Add<HR_ShadowRotConst>("Shadow", player);
 

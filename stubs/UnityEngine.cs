@@ -27,20 +27,15 @@ namespace UnityEngine
 
 		public static void Destroy(Object o)
 		{
-			GameObject go = o as GameObject;
-			if (go != null)
-			{
-				foreach (Transform child in go.transform.children.ToArray())
-					Destroy(child.gameObject);
-				foreach (Component c in go.components)
-					c.destroyed = true;
-				if (!ReferenceEquals(go.transform.parentTransform, null))
-					go.transform.parentTransform.children.Remove(go.transform);
-				Engine.objects.Remove(go);
-			}
-			else if (o is Component)
-				((Component)o).gameObject.components.Remove((Component)o);
-			o.destroyed = true;
+			GameObject go = (GameObject)o;
+			foreach (Transform child in go.transform.children.ToArray())
+				Destroy(child.gameObject);
+			foreach (Component c in go.components)
+				c.destroyed = true;
+			if (!ReferenceEquals(go.transform.parentTransform, null))
+				go.transform.parentTransform.children.Remove(go.transform);
+			Engine.objects.Remove(go);
+			go.destroyed = true;
 		}
 
 		public static T FindObjectOfType<T>() where T : Object
@@ -172,11 +167,7 @@ namespace UnityEngine
 			set { localRot = Quaternion.Euler(value); eulerHint = new Vector3(Quaternion.Wrap(value.x), Quaternion.Wrap(value.y), Quaternion.Wrap(value.z)); }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return parentTransform == null ? localEulerAngles : rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
+		public Vector3 eulerAngles { get { return parentTransform == null ? localEulerAngles : rotation.eulerAngles; } }
 
 		/// <summary>Setting the parent keeps the world position and rotation, as the engine does.</summary>
 		public Transform parent
@@ -224,7 +215,6 @@ namespace UnityEngine
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
 
@@ -234,8 +224,6 @@ namespace UnityEngine
 			float m = d.magnitude;
 			return m <= maxDistanceDelta || m == 0 ? target : current + d / m * maxDistanceDelta;
 		}
-
-		public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ")"; }
 	}
 
 	public struct Quaternion

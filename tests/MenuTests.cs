@@ -302,14 +302,14 @@ public class MenuTests
 	}
 
 	[Theory]
-	[InlineData("PrivacyPolicy", "privacy-policy")]
-	[InlineData("RateUsButton", "details?id=")]
-	[InlineData("MoreGamesButton", "dev?id=")]
+	[InlineData("PrivacyPolicy", "https://privacy.example/privacy-policy/")]
+	[InlineData("RateUsButton", "https://play.google.com/store/apps/details?id=com.example.car.traffic.road.racing")]
+	[InlineData("MoreGamesButton", "https://play.google.com/store/apps/dev?id=0000000000000000000")]
 	public void LinksOpenTheirAddresses(string button, string address)
 	{
 		Start(0);
 		Press(button);
-		Assert.Contains(address, Application.openedURL);
+		Assert.Equal(address, Application.openedURL);
 	}
 
 	[Fact]

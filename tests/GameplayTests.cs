@@ -95,6 +95,9 @@ public class GameplayTests
 		Wait(0.02f);
 		Assert.True(General.levelComplete && LeaderboardManager.ach8);
 		Assert.Equal(1, PlayerPrefs.GetInt("DISTANCELV9"));
+		Wait(0.02f);
+		Assert.Equal("200.00", Find<HR_Scoreboard>().totalDistance.text);
+		Assert.Equal(2000, Cash);
 		Press("MainMenu");
 		Wait(4.8f);
 		Assert.Equal(0, Application.loadedLevel);

@@ -86,11 +86,6 @@ public static class Scenes
 		return label;
 	}
 
-	static Text Text(string name)
-	{
-		return Add<Text>(name);
-	}
-
 	/// <summary>A panel or widget that fades in and out, shown or hidden at first.</summary>
 	static T Fade<T>(string name, bool shown = false) where T : Component, new()
 	{

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -45,7 +44,6 @@ static class Play
 	public static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
 	public static MenuScript Menu { get { return Find<MenuScript>(); } }
 	public static int Cash { get { return PlayerPrefs.GetInt("Currency"); } set { PlayerPrefs.SetInt("Currency", value); } }
-	public static GameObject Named(string name) { return Engine.objects.First(o => o.name == name); }
 	public static bool Shown(Component sprite) { return sprite.transform.position.x == 0; }
 	public static string Ago(TimeSpan span) { return Convert.ToString(DateTime.Now - span); }
 }

@@ -2,6 +2,7 @@
 // (scene files are not written; art is a blank placeholder), registers them for Application.LoadLevel,
 // and delivers button presses. The tests build their scenes through this same code.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -10,6 +11,8 @@ using UnityEngine.UI;
 public static class Scenes
 {
 	public const float FrameLength = 0.02f;
+	/// <summary>The buttons that the scripts hide or switch off, by the method each sends.</summary>
+	static readonly Dictionary<string, GameObject> buttons = new Dictionary<string, GameObject>();
 
 	/// <summary>Registers the scenes, loads scene n and runs its first frame.</summary>
 	public static void Start(int level)
@@ -32,10 +35,22 @@ public static class Scenes
 			Engine.Frame(FrameLength);
 	}
 
-	/// <summary>Calls the public method on every script of the scene that has it, as a button would.</summary>
+	/// <summary>True while the scene's button for the method is hidden or its collider is off: a tap can't reach it.</summary>
+	public static bool Off(string method)
+	{
+		GameObject button;
+		if (!buttons.TryGetValue(method, out button) || button == null)
+			return false;
+		BoxCollider collider = button.GetComponent<BoxCollider>();
+		return !button.activeInHierarchy || (collider != null && !collider.enabled);
+	}
+
+	/// <summary>Calls the public method on every script of the scene that has it, as a button would, unless its button is off.</summary>
 	public static bool Press(string method)
 	{
 		bool found = false;
+		if (Off(method))
+			return false;
 		foreach (GameObject go in Engine.objects.ToArray())
 			foreach (MonoBehaviour script in go.activeInHierarchy ? go.GetComponents<MonoBehaviour>() : new MonoBehaviour[0])
 			{
@@ -125,6 +140,13 @@ public static class Scenes
 		return button;
 	}
 
+	/// <summary>Ties a button to the method it sends, for Off.</summary>
+	static GameObject Tie(GameObject button, string method)
+	{
+		buttons[method] = button;
+		return button;
+	}
+
 	/// <summary>Gives a car script its body, 10 paints and its part holders, each with 10 variants.</summary>
 	static void Dress(Component script)
 	{
@@ -210,7 +232,7 @@ public static class Scenes
 		menu.errorMessage = Label("Error", "BUY THIS CAR FIRST", false);
 		menu.sceneManager = Obj("Scene manager");
 		menu.sceneManager.AddComponent<HR_GamePlayHandler>();
-		menu.buyCustomizeButton = Obj("Buy part", null, false);
+		menu.buyCustomizeButton = Tie(Obj("Buy part", null, false), "CustomizeBuyButton");
 		menu.cars = new GameObject[21];
 		menu.cars[0] = Obj("Car 0", null, false);
 		for (int i = 1; i <= 20; i++)
@@ -228,6 +250,10 @@ public static class Scenes
 		eases.rimPosition = spot("Rim view", 4);
 		eases.colorPosition = spot("Paint view", 0);
 		Fill(menu);
+		Tie(menu.unlockButton, "UnlockCarButton");
+		UISprite[] days = { menu.day1, menu.day2, menu.day3, menu.day4, menu.day5, menu.day6 };
+		for (int i = 0; i < 6; i++)
+			Tie(days[i].gameObject, "DailyBonus" + (i + 1));
 
 		GameObject player = Obj("Car" + (PlayerPrefs.GetInt("LASTSELECTEDCAR") + 1));
 		player.tag = "Player";
@@ -250,17 +276,18 @@ public static class Scenes
 		SpinningWheel wheel = Add<SpinningWheel>("Spinning wheel");
 		wheel.spinWheelPanel = Fade<UIPanel>("Spin wheel panel");
 		wheel.freeGiftPanel = Slide("Free gift panel", true);
-		wheel.videoButton = Button("Video ad");
-		wheel.staticButton = Button("Static ad");
-		wheel.freeGiftButton = Button("Free gift");
-		wheel.claimRewardButton = Obj("Claim reward", null, false);
+		wheel.videoButton = Tie(Button("Video ad"), "ViewVideoAd");
+		wheel.staticButton = Tie(Button("Static ad"), "ViewStaticAD");
+		wheel.freeGiftButton = Tie(Button("Free gift"), "FreeGiftButton");
+		wheel.claimRewardButton = Tie(Obj("Claim reward", null, false), "ClaimReward");
 		wheel.wheel = Obj("Wheel");
 		wheel.pivotPoint = Obj("Pivot");
 		wheel.pivotPoint.AddComponent<WheelJoint2D>().connectedBody = wheel.wheel.AddComponent<Rigidbody2D>();
 		Fill(wheel);
+		Tie(wheel.spinButton, "SpinButton");
 
 		ShareButtonScript share = Add<ShareButtonScript>("Share");
-		share.sharebutton = Obj("Share button", share.gameObject);
+		share.sharebutton = Tie(Obj("Share button", share.gameObject), "ButtonShare");
 		share.message = "Play this racing game with me!";
 		Fill(Add<UpgradesDisplay>("Upgrades display"));
 	}
@@ -298,14 +325,17 @@ public static class Scenes
 	{
 		General general = Add<General>("General");
 		general.quitPanel = Obj("Quit panel", null, false);
+		Tie(Obj("Yes", general.quitPanel), "QuitGameYes");
+		Tie(Obj("No", general.quitPanel), "QuitGameNo");
 		Fill(general);
 		general.mainMenuLabel.text = "MAIN MENU";
 
 		HR_Scoreboard scoreboard = Add<HR_Scoreboard>("Scoreboard");
 		scoreboard.doubleScoreLabel = Obj("Double score", scoreboard.gameObject, false);
 		Fill(scoreboard);
+		Tie(scoreboard.doubleMoneyButton, "ViewVideoAd");
 		ShareButtonScript share = scoreboard.gameObject.AddComponent<ShareButtonScript>();
-		share.sharebutton = Obj("Share button", scoreboard.gameObject);
+		share.sharebutton = Tie(Obj("Share button", scoreboard.gameObject), "ButtonShare");
 		share.message = "My score in this racing game!";
 		Add<HR_GamePlayHandler>("Scene manager");
 

@@ -1,6 +1,7 @@
 // Plain stand-ins for the car controller and the gameplay kit this game was built on, paid assets that no
 // registry serves: the controller's tuning fields, the player's run figures (set by whoever drives: the
-// host, a test), the scene manager that spawns the player and ends a run, and the kit's money settings.
+// host, a test), the scene manager that spawns the player and ends a run (keeping each mode's best score),
+// and the kit's money settings.
 using UnityEngine;
 
 public class RCC_CarControllerV3 : MonoBehaviour
@@ -32,12 +33,18 @@ public class HR_GamePlayHandler : MonoBehaviour
 		player.AddComponent<HR_PlayerHandler>();
 	}
 
-	/// <summary>Ends the run as the kit does: the scoreboard shows the results once, when the run is over.</summary>
+	/// <summary>Ends the run as the kit does, once, when the run is over: the player's score is kept as the best
+	/// of the mode in SelectedModeIndex (0 one-way, 1 two-way, 2 time trial) when it beats it, and the
+	/// scoreboard shows the results.</summary>
 	void Update()
 	{
 		if (ended || !(General.gameOver || General.levelComplete))
 			return;
 		ended = true;
+		string best = new[] { "bestScoreOneWay", "bestScoreTwoWay", "bestScoreTimeAttack" }[PlayerPrefs.GetInt("SelectedModeIndex")];
+		HR_PlayerHandler player = FindObjectOfType<HR_PlayerHandler>();
+		if (player && (int)player.score > PlayerPrefs.GetInt(best))
+			PlayerPrefs.SetInt(best, (int)player.score);
 		HR_Scoreboard scoreboard = FindObjectOfType<HR_Scoreboard>();
 		if (scoreboard)
 			scoreboard.DisplayResults();

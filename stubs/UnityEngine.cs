@@ -5,6 +5,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -351,6 +352,26 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { values[key] = value; }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static void DeleteAll() { values.Clear(); }
+
+		/// <summary>The file the host keeps the prefs in between starts: "type key value", one key a line.</summary>
+		static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
+
+		public static void Save()
+		{
+			File.WriteAllLines(FilePath, values.OrderBy(v => v.Key, StringComparer.Ordinal).Select(v =>
+				(v.Value is int ? "int " : v.Value is float ? "float " : "string ") + v.Key + " " + Convert.ToString(v.Value, CultureInfo.InvariantCulture)));
+		}
+
+		public static void Load()
+		{
+			if (!File.Exists(FilePath))
+				return;
+			foreach (string line in File.ReadAllLines(FilePath))
+			{
+				string[] p = line.Split(new[] { ' ' }, 3);
+				values[p[1]] = p[0] == "int" ? int.Parse(p[2], CultureInfo.InvariantCulture) : p[0] == "float" ? (object)float.Parse(p[2], CultureInfo.InvariantCulture) : p[2];
+			}
+		}
 	}
 
 	public enum KeyCode { Escape }

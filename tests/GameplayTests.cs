@@ -56,6 +56,7 @@ public class GameplayTests
 		Assert.Equal(12, Application.loadedLevel);
 		Wait(4.1f);
 		Assert.Equal(3, Application.loadedLevel);
+		Key();
 		Press("QuitGameYes");
 		Assert.True(Application.quitRequested);
 	}

@@ -10,7 +10,7 @@ public class MenuTests
 	[Fact]
 	public void StartUpSeedsUpgradesOffersCashStartsAdsAndFollowsTheSoundSlider()
 	{
-		Start(0, () => PlayerPrefs.SetInt("LASTSELECTEDCAR", 4));
+		Start(0, () => { PlayerPrefs.SetInt("LASTSELECTEDCAR", 4); PlayerPrefs.SetInt("bestScoreTimeAttack", 1234); });
 		Wait(0.6f);
 		Assert.Equal(1, PlayerPrefs.GetInt("CAR20BRAKELEVEL"));
 		Assert.Equal(1, PlayerPrefs.GetInt("CAR1"));
@@ -20,6 +20,7 @@ public class MenuTests
 		Assert.True(Admob.Instance().isInterstitialReady() && Heyzap.HZIncentivizedAd.isAvailable());
 		Assert.Equal("$ 0", Menu.currencyLabel.text);
 		Assert.Equal("INFINITY MARK-II", Menu.carNameLabel.text);
+		Assert.Equal("1234", Menu.bestScoreTimeTrail.text);
 		Menu.soundBar.value = 0.25f;
 		Wait(0.02f);
 		Assert.Equal(0.25f, PlayerPrefs.GetFloat("SOUND"));

@@ -87,6 +87,8 @@ public class WheelTests
 		Assert.Equal("Heyzap incentivized", AdNetworks.shown.Last());
 		Assert.False(wheel.videoButton.GetComponent<BoxCollider>().enabled);
 		Assert.StartsWith("00 : 4 : 5", wheel.VideoTimerLabel.text);
+		PlayerPrefs.SetString("VIDEOTIME", Ago(TimeSpan.FromMinutes(5)));
+		Wait(0.02f);
 		Press("ViewVideoAd");
 		Assert.Equal(1050, Cash);
 		Assert.Equal("AdMob rewarded video", AdNetworks.shown.Last());

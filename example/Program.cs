@@ -33,10 +33,8 @@ public static class Program
 					SetFigure(line.Split(' '));
 				else if (line == "crash")
 					General.gameOver = true;
-				else if (Scenes.Off(line))
-					Console.WriteLine("the button for " + line + " is off");
 				else if (line != "" && !Scenes.Press(line))
-					Console.WriteLine("no script in scene " + Application.loadedLevel + " has " + line);
+					Console.WriteLine(Scenes.Off(line) ? "the button for " + line + " is off" : "no script in scene " + Application.loadedLevel + " has " + line);
 				Engine.Frame(Scenes.FrameLength);
 			}
 			// A new scene, or a touch that a script read after the labels were set, shows on the next frame.

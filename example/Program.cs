@@ -1,8 +1,10 @@
 // Starts the game at the main menu and plays the engine's part. Each line of standard input is a button
 // press (a method name sent to the scripts of the current scene), "Escape" (the key, for one frame),
-// "wait S" (S seconds of frames), "touch PHASE X Y [DX DY]" (fingers split by ";"), "player FIELD VALUE"
-// (a run figure, as the kit's driving sets it) or "crash" (the kit ends the run); each runs a frame at
-// least, then the scene and its labels are printed. The prefs are read at the start and saved at the end.
+// "wait S" (S seconds of frames), "touch PHASE X Y [DX DY]" (fingers split by ";"), "sound V" (the menu's
+// sound slider), "player FIELD VALUE" (a run figure, as the kit's driving sets it) or "crash" (the kit ends
+// the run; these two only in a run); each runs a frame at least, then the addresses opened, the calls to the
+// phone's Java bridge, the scene and its labels are printed. The prefs are read at the start and saved at
+// the end.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -15,7 +17,7 @@ public static class Program
 	{
 		PlayerPrefs.Load();
 		Scenes.Start(0);
-		Console.WriteLine(Scenes.Labels());
+		Print();
 		string line;
 		while (!Application.quitRequested && (line = Console.ReadLine()) != null)
 		{
@@ -29,6 +31,10 @@ public static class Program
 					Input.keys.Add(KeyCode.Escape);
 				else if (line.StartsWith("touch "))
 					Input.touches = line.Substring(6).Split(';').Select(Finger).ToArray();
+				else if (line.StartsWith("sound "))
+					SetSound(Number(line.Substring(6)));
+				else if ((line.StartsWith("player ") || line == "crash") && !(level >= 1 && level <= 10 || level == 13))
+					Console.WriteLine("no run in scene " + level);
 				else if (line.StartsWith("player "))
 					SetFigure(line.Split(' '));
 				else if (line == "crash")
@@ -41,11 +47,33 @@ public static class Program
 			if (Application.loadedLevel != level || line.StartsWith("touch "))
 				Engine.Frame(Scenes.FrameLength);
 			Console.WriteLine("> " + line);
-			Console.WriteLine(Scenes.Labels());
+			Print();
 		}
 		if (Application.quitRequested)
 			Console.WriteLine("the game quit");
 		PlayerPrefs.Save();
+	}
+
+	/// <summary>The addresses opened and the calls to the phone's Java bridge since the last print, then the labels.</summary>
+	static void Print()
+	{
+		if (Application.openedURL != null)
+			Console.WriteLine("opened " + Application.openedURL);
+		Application.openedURL = null;
+		foreach (string call in AndroidJavaObject.calls)
+			Console.WriteLine("android: " + call);
+		AndroidJavaObject.calls.Clear();
+		Console.WriteLine(Scenes.Labels());
+	}
+
+	/// <summary>"sound V": moves the menu's sound slider to V, as a drag would.</summary>
+	static void SetSound(float value)
+	{
+		MenuScript menu = UnityEngine.Object.FindObjectOfType<MenuScript>();
+		if (menu == null)
+			Console.WriteLine("no sound slider in scene " + Application.loadedLevel);
+		else
+			menu.soundBar.value = Mathf.Clamp01(value);
 	}
 
 	static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }

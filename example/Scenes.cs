@@ -11,7 +11,7 @@ using UnityEngine.UI;
 public static class Scenes
 {
 	public const float FrameLength = 0.02f;
-	/// <summary>The buttons that the scripts hide or switch off, by the method each sends.</summary>
+	/// <summary>The buttons that the scripts hide or switch off, or that sit on a sliding panel, by the method each sends.</summary>
 	static readonly Dictionary<string, GameObject> buttons = new Dictionary<string, GameObject>();
 
 	/// <summary>Registers the scenes, loads scene n and runs its first frame.</summary>
@@ -35,14 +35,17 @@ public static class Scenes
 			Engine.Frame(FrameLength);
 	}
 
-	/// <summary>True while the scene's button for the method is hidden or its collider is off: a tap can't reach it.</summary>
+	/// <summary>True while the scene's button for the method is hidden, its collider is off, or the panel it sits on
+	/// is away or sliding away: a tap can't reach it.</summary>
 	public static bool Off(string method)
 	{
 		GameObject button;
 		if (!buttons.TryGetValue(method, out button) || button == null)
 			return false;
 		BoxCollider collider = button.GetComponent<BoxCollider>();
-		return !button.activeInHierarchy || (collider != null && !collider.enabled);
+		TweenPosition slide = button.transform.parent == null ? null : button.transform.parent.GetComponent<TweenPosition>();
+		return !button.activeInHierarchy || (collider != null && !collider.enabled)
+			|| (slide != null && (slide.direction < 0 || (slide.direction == 0 && slide.factor == 0)));
 	}
 
 	/// <summary>Calls the public method on every script of the scene that has it, as a button would, unless its button is off.</summary>
@@ -133,9 +136,9 @@ public static class Scenes
 		return sprite;
 	}
 
-	static GameObject Button(string name, bool active = true)
+	static GameObject Button(string name, GameObject parent = null)
 	{
-		GameObject button = Obj(name, null, active);
+		GameObject button = Obj(name, parent);
 		button.AddComponent<BoxCollider>();
 		return button;
 	}
@@ -188,6 +191,7 @@ public static class Scenes
 		SwipeDetector swipe = menuObject.AddComponent<SwipeDetector>();
 		swipe.minSwipeDistX = swipe.minSwipeDistY = 50;
 		menu.soundBar = Add<UISlider>("Sound");
+		menu.soundBar.value = PlayerPrefs.GetFloat("SOUND", 1);
 		menu.mainPanel = Fade<UIPanel>("Main", true);
 		menu.carsSelectionPanel = Fade<UIPanel>("Cars");
 		menu.envSelectionPanel = Fade<UIPanel>("Environments");
@@ -253,7 +257,10 @@ public static class Scenes
 		Tie(menu.unlockButton, "UnlockCarButton");
 		UISprite[] days = { menu.day1, menu.day2, menu.day3, menu.day4, menu.day5, menu.day6 };
 		for (int i = 0; i < 6; i++)
-			Tie(days[i].gameObject, "DailyBonus" + (i + 1));
+			Tie(days[i].gameObject, "DailyBonus" + (i + 1)).transform.parent = menu.dailyBonusPanel.transform;
+		Tie(Button("Claim cash", menu.firstTimeCashSprite.gameObject), "ClaimCashButton");
+		Tie(Button("Quit yes", menu.quitgamePanel.gameObject), "QuitGameYesButton");
+		Tie(Button("Quit no", menu.quitgamePanel.gameObject), "QuitGameNoButton");
 
 		GameObject player = Obj("Car" + (PlayerPrefs.GetInt("LASTSELECTEDCAR") + 1));
 		player.tag = "Player";

@@ -36,6 +36,12 @@ public class HR_Scoreboard : MonoBehaviour
         Admob.Instance().rewardedVideoEventHandler += onRewardedEvent;
     }
 
+    // The AdMob instance outlives the scene, so its handler must not pay for a later scene.
+    void OnDestroy()
+    {
+        Admob.Instance().rewardedVideoEventHandler -= onRewardedEvent;
+    }
+
     public void Update()
     {
         

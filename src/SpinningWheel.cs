@@ -55,6 +55,12 @@ void Start ()
 
 }
 
+// The AdMob instance outlives the scene, so its handler must not pay for a later scene.
+void OnDestroy ()
+{
+	admob.Admob.Instance().rewardedVideoEventHandler -= onRewardedEvent;
+}
+
 private bool heyzaponce;
 
 /// <summary>

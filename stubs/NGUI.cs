@@ -35,7 +35,8 @@ public abstract class UITweener : MonoBehaviour
 	public float factor;
 	public GameObject eventReceiver;
 	public string callWhenFinished;
-	int direction;
+	/// <summary>1 while playing forward, -1 while playing back, 0 when stopped.</summary>
+	public int direction { get; private set; }
 
 	public void PlayForward() { direction = 1; }
 	public void PlayReverse() { direction = -1; }

@@ -26,13 +26,18 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public static implicit operator bool(Object o) { return o != null; }
 
+		/// <summary>Destroys the object and its children; each component that woke gets OnDestroy, when a scene ends too.</summary>
 		public static void Destroy(Object o)
 		{
 			GameObject go = (GameObject)o;
 			foreach (Transform child in go.transform.children.ToArray())
 				Destroy(child.gameObject);
 			foreach (Component c in go.components)
+			{
+				if (c.awoken)
+					Engine.Call(c, "OnDestroy");
 				c.destroyed = true;
+			}
 			if (!ReferenceEquals(go.transform.parentTransform, null))
 				go.transform.parentTransform.children.Remove(go.transform);
 			Engine.objects.Remove(go);
@@ -674,7 +679,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>As in the engine, an exception in a script is logged and the frame goes on.</summary>
-		static bool Call(Component c, string name)
+		internal static bool Call(Component c, string name)
 		{
 			MethodInfo m = Find(c.GetType(), name);
 			if (m == null)

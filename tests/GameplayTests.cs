@@ -165,6 +165,23 @@ public class GameplayTests
 	}
 
 	[Fact]
+	public void AnAdMobVideoInALaterScenePaysOnlyThatScenesReward()
+	{
+		Start(0);
+		foreach (float distance in new[] { 10f, 20f })
+		{
+			Load(1);
+			Player.distance = distance;
+			General.gameOver = true;
+			Wait(0.02f);
+		}
+		Press("ViewVideoAd", "ViewVideoAd");
+		Assert.Equal("AdMob rewarded video", AdNetworks.shown.Last());
+		Assert.Equal(100 + 3 * 200, Cash);
+		Assert.False(PlayerPrefs.HasKey("VIDEOTIME"));
+	}
+
+	[Fact]
 	public void AchievementThresholdsAreStrictAndDoubleScoreCreditsTheRunTwice()
 	{
 		Start(1, () => PlayerPrefs.SetInt("DOUBLESCORE", 1));

@@ -10,8 +10,9 @@ public class MenuTests
 	[Fact]
 	public void StartUpSeedsUpgradesOffersCashStartsAdsAndFollowsTheSoundSlider()
 	{
-		Start(0, () => { PlayerPrefs.SetInt("LASTSELECTEDCAR", 4); PlayerPrefs.SetInt("bestScoreTimeAttack", 1234); });
+		Start(0, () => { PlayerPrefs.SetInt("LASTSELECTEDCAR", 4); PlayerPrefs.SetInt("bestScoreTimeAttack", 1234); PlayerPrefs.SetFloat("SOUND", 0.5f); });
 		Wait(0.6f);
+		Assert.Equal(0.5f, AudioListener.volume);
 		Assert.Equal(1, PlayerPrefs.GetInt("CAR20BRAKELEVEL"));
 		Assert.Equal(1, PlayerPrefs.GetInt("CAR1"));
 		Assert.True(Shown(Menu.firstTimeCashSprite));
@@ -64,7 +65,9 @@ public class MenuTests
 	{
 		Start(0, () => PlayerPrefs.SetString("PlayDate", Ago(TimeSpan.FromHours(25))));
 		Press("DailyBonus5");
+		Assert.False(Scenes.Press("DailyBonus5"));
 		Wait(0.6f);
+		Assert.False(Scenes.Press("DailyBonus5"));
 		Assert.Equal(800, Cash);
 		Assert.Equal(6, PlayerPrefs.GetInt("BONUSDAY"));
 		Assert.False(Shown(Menu.dailyBonusPanel));
@@ -291,13 +294,17 @@ public class MenuTests
 	public void EscapeOffersToQuitAndYesQuits()
 	{
 		Start(0);
+		Assert.False(Scenes.Press("QuitGameYesButton"));
 		Key();
 		Wait(0.6f);
 		Assert.True(Shown(Menu.quitgamePanel));
 		Press("QuitGameNoButton");
 		Wait(0.6f);
 		Assert.False(Shown(Menu.quitgamePanel));
+		Assert.False(Scenes.Press("QuitGameYesButton"));
 		Assert.False(Application.quitRequested);
+		Key();
+		Wait(0.6f);
 		Press("QuitGameYesButton");
 		Assert.True(Application.quitRequested);
 	}

@@ -64,9 +64,9 @@ public class General : MonoBehaviour {
 			}
 
 			// Update runs every frame while the flag stays set; once limits this to a single
-			// interstitial per scene. Providers are tried in order, and StartApp is the last
-			// fallback.
-			if (!once){
+			// interstitial per scene, and none shows once ADSUNLOCK is 1. Providers are tried in
+			// order, and StartApp is the last fallback.
+			if (!once && PlayerPrefs.GetInt("ADSUNLOCK") != 1){
 				if (HZInterstitialAd.IsAvailable()){
 					HZInterstitialAd.Show();
 					// Fetches the next ad right after showing, so one is ready for the next time.
@@ -102,7 +102,7 @@ public class General : MonoBehaviour {
 				MenuScript.check = true;
 			}
 
-			if (!once){
+			if (!once && PlayerPrefs.GetInt("ADSUNLOCK") != 1){
 				if (Admob.Instance().isInterstitialReady()){
 					Admob.Instance().showInterstitial();
 					Admob.Instance().loadInterstitial();

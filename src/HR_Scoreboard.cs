@@ -121,9 +121,9 @@ public class HR_Scoreboard : MonoBehaviour
            
 
         // An unset Currency key counts as 0.
-        PlayerPrefs.SetInt("Currency", PlayerPrefs.GetInt("Currency", 0) + Mathf.FloorToInt(Mathf.Floor(player.distance * totalDistanceMoneyMP) + player.nearMisses * totalNearMissMoneyMP + Mathf.Floor(player.highSpeedTotal * totalOverspeedMoneyMP)));
+        PlayerPrefs.SetInt("Currency", PlayerPrefs.GetInt("Currency", 0) + Mathf.FloorToInt(Mathf.Floor(player.distance * totalDistanceMoneyMP) + player.nearMisses * totalNearMissMoneyMP + Mathf.Floor(player.highSpeedTotal * totalOverspeedMoneyMP) + Mathf.Floor(player.opposideDirectionTotal * totalOppositeDirectionMP)));
         // The same sum, kept so ad rewards can add it again.
-        scoretemp = Mathf.FloorToInt(Mathf.Floor(player.distance * totalDistanceMoneyMP) + player.nearMisses * totalNearMissMoneyMP + Mathf.Floor(player.highSpeedTotal * totalOverspeedMoneyMP));
+        scoretemp = Mathf.FloorToInt(Mathf.Floor(player.distance * totalDistanceMoneyMP) + player.nearMisses * totalNearMissMoneyMP + Mathf.Floor(player.highSpeedTotal * totalOverspeedMoneyMP) + Mathf.Floor(player.opposideDirectionTotal * totalOppositeDirectionMP));
 
         // Thresholds are strict and flags are only ever set to 1, so a long run unlocks every
         // lower tier at once and earlier unlocks stay.
@@ -212,7 +212,7 @@ public class HR_Scoreboard : MonoBehaviour
         // A DOUBLESCORE flag of 1 credits the sum a second time and hides the double-money button.
         if (PlayerPrefs.GetInt("DOUBLESCORE") == 1)
         {
-            PlayerPrefs.SetInt("Currency", PlayerPrefs.GetInt("Currency", 0) + Mathf.FloorToInt(Mathf.Floor(player.distance * totalDistanceMoneyMP) + player.nearMisses * totalNearMissMoneyMP + Mathf.Floor(player.highSpeedTotal * totalOverspeedMoneyMP)));
+            PlayerPrefs.SetInt("Currency", PlayerPrefs.GetInt("Currency", 0) + Mathf.FloorToInt(Mathf.Floor(player.distance * totalDistanceMoneyMP) + player.nearMisses * totalNearMissMoneyMP + Mathf.Floor(player.highSpeedTotal * totalOverspeedMoneyMP) + Mathf.Floor(player.opposideDirectionTotal * totalOppositeDirectionMP)));
             doubleMoneyButton.SetActive(false);
             doubleScoreLabel.SetActive(true);
         }

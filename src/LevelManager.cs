@@ -61,10 +61,13 @@ public class LevelManager : MonoBehaviour {
 		// Copies the text every frame so the intro label always shows the current target.
 		targetLabel2.text = targetLabel.text;
 
+		// Until the player spawns the figures stay at 0, which meets no target.
+		if (handler){
 		targetcloseCalls = handler.nearMisses;
 		targetspeed = handler.speed;
 		targetDistance = handler.distance;
 		targetpoints = handler.score;
+		}
 
 
 

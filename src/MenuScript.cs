@@ -3,6 +3,7 @@ using admob;
 using UnityEngine.UI;
 using Heyzap;
 using System;
+using System.Globalization;
 
 
 /// <summary>
@@ -123,7 +124,7 @@ public class MenuScript : MonoBehaviour {
 			selectedCar = PlayerPrefs.GetInt ("LASTSELECTEDCAR");
 			carcounter = selectedCar + 1;
 		} else {
-			selectedCar = 1;
+			selectedCar = 0;
 			carcounter = 1;
 		}
 		// The first-time cash offer keeps appearing on each start until ClaimCashButton stores
@@ -192,7 +193,7 @@ public class MenuScript : MonoBehaviour {
 		if (carcounter == 5) {
 			if(PlayerPrefs.GetInt ("CAR5")!=1){			
 					car5label.enabled=true;
-			}}else{car5label.enabled=false;}
+			}else{car5label.enabled=false;}}else{car5label.enabled=false;}
 		if (PlayerPrefs.GetInt ("ADSUNLOCK") == 1) {
 			removeADS.SetActive(false);
 		}
@@ -2398,7 +2399,7 @@ public class MenuScript : MonoBehaviour {
 		PlayerPrefs.SetInt("BONUSDAY",7);
 	}
 	/// <summary>
-	/// PlayDate is stored as text using the current culture. The first run only records the date.
+	/// PlayDate is stored as text using the invariant culture. The first run only records the date.
 	/// Exactly one whole day later, the tile for BONUSDAY is offered and the others lose their
 	/// colliders. Two or more whole days later, day 1 is offered again. Less than one whole day
 	/// does nothing. TimeSpan.Days truncates, so 47 hours counts as 1 day.
@@ -2409,20 +2410,22 @@ public class MenuScript : MonoBehaviour {
 				{
 						string previousDateString = PlayerPrefs.GetString("PlayDate");
 						
-						// Convert.ToDateTime parses using the current culture. If the culture
-						// changes between saves, the stored text may no longer parse, and the
-						// method would throw on every frame.
-						DateTime previousDate = Convert.ToDateTime(previousDateString);
+						// The date is written and parsed in the invariant culture, so a change of
+						// the device's culture between saves still reads it.
+						DateTime previousDate = Convert.ToDateTime(previousDateString, CultureInfo.InvariantCulture);
 						DateTime currentDate = DateTime.Now;
 						TimeSpan diff = currentDate.Subtract(previousDate);
 						
 						if (diff.Days == 1)
 						{
 								dailyBonusPanel.GetComponent<TweenPosition>().PlayForward();
-			// A BONUSDAY that matches no case still opens the panel, but no tile is animated and
-			// no collider is disabled.
+			// An unset BONUSDAY (0), or 7 after day six is claimed, offers day 1 again. Any other
+			// value that matches no case still opens the panel, but no tile is animated and no
+			// collider is disabled.
 			switch(PlayerPrefs.GetInt("BONUSDAY")){
+			case 0:
 			case 1:
+			case 7:
 				day1.GetComponent<TweenRotation>().PlayForward();
 				day2.GetComponent<BoxCollider>().enabled=false;
 				day3.GetComponent<BoxCollider>().enabled=false;
@@ -2481,7 +2484,7 @@ public class MenuScript : MonoBehaviour {
 			}
 							// The new date is saved immediately, so the panel opens only once per
 							// qualifying day even though this runs every frame.
-							string stringcurrentdate = Convert.ToString(currentDate);
+							string stringcurrentdate = Convert.ToString(currentDate, CultureInfo.InvariantCulture);
 							PlayerPrefs.SetString("PlayDate", stringcurrentdate);
 						}
 						else if (diff.Days > 1)
@@ -2493,12 +2496,12 @@ public class MenuScript : MonoBehaviour {
 							day4.GetComponent<BoxCollider>().enabled=false;
 							day5.GetComponent<BoxCollider>().enabled=false;
 							day6.GetComponent<BoxCollider>().enabled=false;
-							string tempcurrentdate = Convert.ToString(currentDate);
+							string tempcurrentdate = Convert.ToString(currentDate, CultureInfo.InvariantCulture);
 							PlayerPrefs.SetString("PlayDate", tempcurrentdate);
 						}
 				}else
 				{
-						string stringtempcurrentdate = Convert.ToString(System.DateTime.Now);
+						string stringtempcurrentdate = Convert.ToString(System.DateTime.Now, CultureInfo.InvariantCulture);
 						PlayerPrefs.SetString("PlayDate", stringtempcurrentdate);
 				}
 				

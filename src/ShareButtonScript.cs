@@ -67,6 +67,7 @@ public class ShareButtonScript : MonoBehaviour {
 		screenTexture.Apply();
 		
 		byte[] dataToSave = screenTexture.EncodeToPNG();
+		Destroy(screenTexture);
 		
 		// The file name comes from local time to the second, so two shares within the same second
 		// write to the same file.
@@ -92,8 +93,8 @@ public class ShareButtonScript : MonoBehaviour {
 			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
 			
 			// This setType replaces the earlier "text/plain" one, so the shared MIME type is
-			// image/jpeg.
-			intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+			// image/png, as the file is.
+			intentObject.Call<AndroidJavaObject>("setType", "image/png");
 			
 			AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 			AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");

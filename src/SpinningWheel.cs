@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using UnityEngine.Advertisements;
 
 public class SpinningWheel : MonoBehaviour 
@@ -74,7 +75,7 @@ private void onRewardedEvent(string eventName, string msg)
 		PlayerPrefs.SetInt ("Currency", PlayerPrefs.GetInt ("Currency")+500);
 
 		DateTime DATE = DateTime.Now;			
-		string tempString = Convert.ToString (DATE);		
+		string tempString = Convert.ToString (DATE, CultureInfo.InvariantCulture);		
 		PlayerPrefs.SetString ("VIDEOTIME", tempString);			
 
 
@@ -219,7 +220,7 @@ public void ClaimReward()
 
 		PlayerPrefs.SetInt("CLICKABLE",0);
 		DateTime DATE = DateTime.Now;			
-		string tempString = Convert.ToString (DATE);		
+		string tempString = Convert.ToString (DATE, CultureInfo.InvariantCulture);		
 		// HELLO stores the claim time and drives the 12-hour free-gift cooldown in TimeCheck.
 		PlayerPrefs.SetString ("HELLO", tempString);			
 
@@ -230,7 +231,7 @@ public void ClaimReward()
 
 /// <summary>
 /// Called every frame. It parses the stored timestamps, which were written with Convert.ToString,
-/// so reading and writing must use the same culture format.
+/// so reading and writing both use the invariant culture.
 /// </summary>
 public void TimeCheck()
 {
@@ -240,7 +241,7 @@ public void TimeCheck()
 	{
 		
 		string tempString = PlayerPrefs.GetString ("HELLO");	
-		DateTime oldDate = Convert.ToDateTime (tempString);			
+		DateTime oldDate = Convert.ToDateTime (tempString, CultureInfo.InvariantCulture);			
 		DateTime newDate = DateTime.Now;				
 		TimeSpan Difference = newDate.Subtract (oldDate);				
 
@@ -271,7 +272,7 @@ public void TimeCheck()
 	{
 		
 		string tempString = PlayerPrefs.GetString ("STATICTIME");			
-		DateTime oldDate = Convert.ToDateTime (tempString);			
+		DateTime oldDate = Convert.ToDateTime (tempString, CultureInfo.InvariantCulture);			
 		DateTime newDate = DateTime.Now;				
 		TimeSpan Difference = newDate.Subtract (oldDate);
 
@@ -300,7 +301,7 @@ public void TimeCheck()
 	{
 			
 		string tempString = PlayerPrefs.GetString ("VIDEOTIME");			
-		DateTime oldDate = Convert.ToDateTime (tempString);			
+		DateTime oldDate = Convert.ToDateTime (tempString, CultureInfo.InvariantCulture);			
 		DateTime newDate = DateTime.Now;				
 		TimeSpan Difference = newDate.Subtract (oldDate);
 			
@@ -334,7 +335,7 @@ public void ViewStaticAD()
 		PlayerPrefs.SetInt ("Currency", PlayerPrefs.GetInt ("Currency")+50);
 
 		DateTime DATE = DateTime.Now;			
-		string tempString = Convert.ToString (DATE);		
+		string tempString = Convert.ToString (DATE, CultureInfo.InvariantCulture);		
 		PlayerPrefs.SetString ("STATICTIME", tempString);			
 		staticButton.GetComponent<BoxCollider>().enabled = false;
 	} 
@@ -347,7 +348,7 @@ public void ViewStaticAD()
 			PlayerPrefs.SetInt ("Currency", PlayerPrefs.GetInt ("Currency") + 50);
 		
 			DateTime DATE = DateTime.Now;			
-			string tempString = Convert.ToString (DATE);		
+			string tempString = Convert.ToString (DATE, CultureInfo.InvariantCulture);		
 			PlayerPrefs.SetString ("STATICTIME", tempString);			
 			staticButton.GetComponent<BoxCollider>().enabled = false;
 	}
@@ -377,7 +378,7 @@ public void ViewVideoAd()
 					PlayerPrefs.SetInt ("Currency", PlayerPrefs.GetInt ("Currency") + 500);
 
 					DateTime DATE = DateTime.Now;			
-					string tempString = Convert.ToString (DATE);		
+					string tempString = Convert.ToString (DATE, CultureInfo.InvariantCulture);		
 					PlayerPrefs.SetString ("VIDEOTIME", tempString);			
 					videoButton.GetComponent<BoxCollider>().enabled = false;
 				}		
@@ -422,7 +423,7 @@ void AdCallbackhanler(ShowResult result)
 		PlayerPrefs.SetInt ("Currency", PlayerPrefs.GetInt ("Currency")+500);
 
 		DateTime DATE = DateTime.Now;			
-		string tempString = Convert.ToString (DATE);		
+		string tempString = Convert.ToString (DATE, CultureInfo.InvariantCulture);		
 		PlayerPrefs.SetString ("VIDEOTIME", tempString);			
 
 

@@ -24,9 +24,9 @@ public UISprite brakesLV2SP, brakesLV3SP, brakesLV4SP, brakesLV5SP;
 	{
 
 		// Reads the per-car key, for example "CAR3SPEEDLEVEL". Level 1 shows all the LV2 to LV5
-		// labels and hides the sprites. Level n swaps LV2 through LVn to sprites. Levels 2 to 4
-		// touch only the lower tiers and leave the higher tiers as they were. A value of 0, a
-		// missing key, or a level above 5 changes nothing.
+		// labels and hides the sprites. Level n swaps LV2 through LVn to sprites and shows the
+		// labels of the higher tiers. A value of 0, a missing key, or a level above 5 changes
+		// nothing.
 		switch (PlayerPrefs.GetInt ("CAR" + MenuScript.carcounter + "SPEEDLEVEL")) 
 		{	
 					case 1:
@@ -43,6 +43,12 @@ public UISprite brakesLV2SP, brakesLV3SP, brakesLV4SP, brakesLV5SP;
 				case 2:
 					engineLV2PL.enabled = false;
 					engineLV2SP.enabled = true;
+					engineLV5PL.enabled = true;
+					engineLV5SP.enabled = false;
+					engineLV4PL.enabled = true;
+					engineLV4SP.enabled = false;
+					engineLV3PL.enabled = true;
+					engineLV3SP.enabled = false;
 				break;
 
 				case 3:	
@@ -50,6 +56,10 @@ public UISprite brakesLV2SP, brakesLV3SP, brakesLV4SP, brakesLV5SP;
 					engineLV3SP.enabled = true;
 					engineLV2PL.enabled = false;
 					engineLV2SP.enabled = true;
+					engineLV5PL.enabled = true;
+					engineLV5SP.enabled = false;
+					engineLV4PL.enabled = true;
+					engineLV4SP.enabled = false;
 				break;
 				
 				case 4:	
@@ -59,6 +69,8 @@ public UISprite brakesLV2SP, brakesLV3SP, brakesLV4SP, brakesLV5SP;
 					engineLV3SP.enabled = true;
 					engineLV2PL.enabled = false;
 					engineLV2SP.enabled = true;
+					engineLV5PL.enabled = true;
+					engineLV5SP.enabled = false;
 				break;
 
 				case 5:	
@@ -92,6 +104,12 @@ public UISprite brakesLV2SP, brakesLV3SP, brakesLV4SP, brakesLV5SP;
 				case 2:
 					suspensionLV2PL.enabled = false;
 					suspensionLV2SP.enabled = true;
+					suspensionLV5PL.enabled = true;
+					suspensionLV5SP.enabled = false;
+					suspensionLV4PL.enabled = true;
+					suspensionLV4SP.enabled = false;
+					suspensionLV3PL.enabled = true;
+					suspensionLV3SP.enabled = false;
 				break;
 				
 				case 3:	
@@ -99,6 +117,10 @@ public UISprite brakesLV2SP, brakesLV3SP, brakesLV4SP, brakesLV5SP;
 					suspensionLV3SP.enabled = true;
 					suspensionLV2PL.enabled = false;
 					suspensionLV2SP.enabled = true;
+					suspensionLV5PL.enabled = true;
+					suspensionLV5SP.enabled = false;
+					suspensionLV4PL.enabled = true;
+					suspensionLV4SP.enabled = false;
 				break;
 				
 				case 4:	
@@ -108,6 +130,8 @@ public UISprite brakesLV2SP, brakesLV3SP, brakesLV4SP, brakesLV5SP;
 					suspensionLV3SP.enabled = true;
 					suspensionLV2PL.enabled = false;
 					suspensionLV2SP.enabled = true;
+					suspensionLV5PL.enabled = true;
+					suspensionLV5SP.enabled = false;
 				break;
 				
 				case 5:	
@@ -140,6 +164,12 @@ public UISprite brakesLV2SP, brakesLV3SP, brakesLV4SP, brakesLV5SP;
 				case 2:
 					brakesLV2PL.enabled = false;
 					brakesLV2SP.enabled = true;
+					brakesLV5PL.enabled = true;
+					brakesLV5SP.enabled = false;
+					brakesLV4PL.enabled = true;
+					brakesLV4SP.enabled = false;
+					brakesLV3PL.enabled = true;
+					brakesLV3SP.enabled = false;
 				break;
 				
 				case 3:	
@@ -147,6 +177,10 @@ public UISprite brakesLV2SP, brakesLV3SP, brakesLV4SP, brakesLV5SP;
 					brakesLV3SP.enabled = true;
 					brakesLV2PL.enabled = false;
 					brakesLV2SP.enabled = true;
+					brakesLV5PL.enabled = true;
+					brakesLV5SP.enabled = false;
+					brakesLV4PL.enabled = true;
+					brakesLV4SP.enabled = false;
 				break;
 				
 				case 4:	
@@ -156,6 +190,8 @@ public UISprite brakesLV2SP, brakesLV3SP, brakesLV4SP, brakesLV5SP;
 					brakesLV3SP.enabled = true;
 					brakesLV2PL.enabled = false;
 					brakesLV2SP.enabled = true;
+					brakesLV5PL.enabled = true;
+					brakesLV5SP.enabled = false;
 				break;
 				
 				case 5:	

@@ -26,10 +26,16 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public static implicit operator bool(Object o) { return o != null; }
 
-		/// <summary>Destroys the object and its children; each component that woke gets OnDestroy, when a scene ends too.</summary>
+		/// <summary>Destroys the object and its children; each component that woke gets OnDestroy, when a scene ends too.
+		/// An asset such as a texture is only marked destroyed.</summary>
 		public static void Destroy(Object o)
 		{
-			GameObject go = (GameObject)o;
+			GameObject go = o as GameObject;
+			if (ReferenceEquals(go, null))
+			{
+				o.destroyed = true;
+				return;
+			}
 			foreach (Transform child in go.transform.children.ToArray())
 				Destroy(child.gameObject);
 			foreach (Component c in go.components)

@@ -106,6 +106,24 @@ public class GameplayTests
 		Assert.Equal(0, Menu.mainPanel.alpha);
 	}
 
+	[Fact]
+	public void APlayerWhoSpawnsLateSeesTheTargetAndCanStillMeetIt()
+	{
+		Start(0);
+		Action build = Engine.scenes[13];
+		Engine.scenes[13] = () => { build(); UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag("Player")); };
+		LevelManager.levelNumber = 1;
+		Load(13);
+		Wait(0.02f);
+		Assert.Null(Player);
+		Assert.Equal("TARGET : Run for 5.00 KMs", Find<LevelManager>().targetLabel2.text);
+		Find<HR_GamePlayHandler>().SpawnCar();
+		Wait(0.02f);
+		Player.distance = 5;
+		Wait(0.02f);
+		Assert.True(General.levelComplete);
+	}
+
 	[Theory]
 	[InlineData(1, "distance", 5, "DISTANCELV2")]
 	[InlineData(10, "distance", 500, null)]
@@ -155,12 +173,12 @@ public class GameplayTests
 		HR_Scoreboard board = Find<HR_Scoreboard>();
 		Assert.Equal(new[] { "1234", "12.37", "11", "31.0", "21.0", "123", "220", "155", "105", "603" }, new[] { board.totalScore, board.totalDistance, board.totalNearMiss, board.totalOverspeed, board.totalOppositeDirection,
 			board.totalDistanceMoney, board.totalNearMissMoney, board.totalOverspeedMoney, board.totalOppositeDirectionMoney, board.totalMoney }.Select(t => t.text));
-		Assert.Equal(1498, Cash);
-		Assert.Equal(498, PlayerPrefs.GetInt("TEMPSCORE"));
+		Assert.Equal(1603, Cash);
+		Assert.Equal(603, PlayerPrefs.GetInt("TEMPSCORE"));
 		Assert.Equal(new[] { 1, 0, 1, 0, 1, 1, 0, 1, 0 }, new[] { 5, 6, 10, 11, 13, 14, 15, 16, 17 }.Select(n => PlayerPrefs.GetInt("ACH" + n)));
 		Press("ViewVideoAd");
-		Assert.Equal(1996, Cash);
-		Assert.Equal("996", board.totalMoney.text);
+		Assert.Equal(2206, Cash);
+		Assert.Equal("1206", board.totalMoney.text);
 		Assert.Equal("AdMob rewarded video", AdNetworks.shown.Last());
 	}
 
@@ -192,7 +210,7 @@ public class GameplayTests
 		General.levelComplete = true;
 		Wait(0.02f);
 		Assert.DoesNotContain(new[] { 5, 10, 13, 16 }, n => PlayerPrefs.HasKey("ACH" + n));
-		Assert.Equal(2 * (100 + 200 + 150), Cash);
+		Assert.Equal(2 * (100 + 200 + 150 + 50), Cash);
 		HR_Scoreboard board = Find<HR_Scoreboard>();
 		Assert.False(board.doubleMoneyButton.activeSelf);
 		Assert.True(board.doubleScoreLabel.activeSelf);

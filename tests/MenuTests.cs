@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using admob;
@@ -33,6 +34,7 @@ public class MenuTests
 	public void FirstTimeCashIsPaidOnceAndTheOfferLeaves()
 	{
 		Start(0);
+		Assert.Equal(0, MenuScript.selectedCar);
 		Press("ClaimCashButton");
 		Wait(0.6f);
 		Assert.Equal(500, Cash);
@@ -44,12 +46,13 @@ public class MenuTests
 	}
 
 	[Theory]
-	[InlineData(25, 3)]
-	[InlineData(49, 1)]
-	[InlineData(23, 0)]
-	public void DailyBonusOffersTheDayTileAfterOneDayAndDayOneAfterTwo(int hoursAway, int tile)
+	[InlineData(25, 3, 3)]
+	[InlineData(49, 3, 1)]
+	[InlineData(23, 3, 0)]
+	[InlineData(25, 7, 1)]
+	public void DailyBonusOffersTheDayTileAfterOneDayAndDayOneAfterTwoOrAfterDaySix(int hoursAway, int bonusDay, int tile)
 	{
-		Start(0, () => { PlayerPrefs.SetString("PlayDate", Ago(TimeSpan.FromHours(hoursAway))); PlayerPrefs.SetInt("BONUSDAY", 3); });
+		Start(0, () => { PlayerPrefs.SetString("PlayDate", Ago(TimeSpan.FromHours(hoursAway))); PlayerPrefs.SetInt("BONUSDAY", bonusDay); });
 		Wait(0.6f);
 		UISprite[] days = { Menu.day1, Menu.day2, Menu.day3, Menu.day4, Menu.day5, Menu.day6 };
 		Assert.Equal(tile != 0, Shown(Menu.dailyBonusPanel));
@@ -61,9 +64,32 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void DatesSavedUnderOneCultureStillReadUnderAnother()
+	{
+		try
+		{
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			Start(0);
+			Press("ViewStaticAD");
+			CultureInfo.CurrentCulture = new CultureInfo("en-US");
+			Application.LoadLevel(0);
+			Cash = 100;
+			Wait(0.04f);
+			Assert.Equal("$ 100", Menu.currencyLabel.text);
+			Press("FreeGiftButton", "SpinButton");
+			Wait(40);
+			Assert.True(Find<SpinningWheel>().claimRewardButton.activeSelf);
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		}
+	}
+
+	[Fact]
 	public void ADailyBonusClaimPaysItsDayAndMovesToTheNext()
 	{
-		Start(0, () => PlayerPrefs.SetString("PlayDate", Ago(TimeSpan.FromHours(25))));
+		Start(0, () => { PlayerPrefs.SetString("PlayDate", Ago(TimeSpan.FromHours(25))); PlayerPrefs.SetInt("BONUSDAY", 5); });
 		Press("DailyBonus5");
 		Assert.False(Scenes.Press("DailyBonus5"));
 		Wait(0.6f);
@@ -223,6 +249,22 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void TheNextCarShowsOnlyItsOwnUpgradeLevelsAsSprites()
+	{
+		Start(0, () =>
+		{
+			foreach (var (key, value) in new[] { ("CAR1SPEEDLEVEL", 5), ("CAR1HANDLINGLEVEL", 5), ("CAR1BRAKELEVEL", 5), ("CAR2SPEEDLEVEL", 2), ("CAR2HANDLINGLEVEL", 3), ("CAR2BRAKELEVEL", 4) })
+				PlayerPrefs.SetInt(key, value);
+			PlayerPrefs.SetInt("UPGRADES", 1);
+		});
+		Press("GarageButton", "NextCarButton");
+		UpgradesDisplay display = Find<UpgradesDisplay>();
+		Assert.True(display.engineLV2SP.enabled && !display.engineLV3SP.enabled && display.engineLV3PL.enabled);
+		Assert.True(display.suspensionLV3SP.enabled && !display.suspensionLV4SP.enabled && display.suspensionLV4PL.enabled);
+		Assert.True(display.brakesLV4SP.enabled && !display.brakesLV5SP.enabled && display.brakesLV5PL.enabled);
+	}
+
+	[Fact]
 	public void AnUpgradeAtLevelFiveDoesNothing()
 	{
 		Start(0, () => { Cash = 5000; PlayerPrefs.SetInt("UPGRADES", 1); PlayerPrefs.SetInt("CAR1HANDLINGLEVEL", 5); });
@@ -372,6 +414,8 @@ public class MenuTests
 		Start(0, () => PlayerPrefs.SetInt("ADSUNLOCK", 1));
 		Press("GarageButton", "GarageBacktoMainButton", "PlayGameButton", "SelectFreeMode", "SelectEnv1", "SelectOneWay");
 		Wait(4.1f);
+		General.gameOver = true;
+		Wait(0.1f);
 		Press("PauseGame", "MainMenu");
 		Assert.Empty(AdNetworks.shown);
 		Assert.Empty(AdNetworks.banners);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -45,5 +46,5 @@ static class Play
 	public static MenuScript Menu { get { return Find<MenuScript>(); } }
 	public static int Cash { get { return PlayerPrefs.GetInt("Currency"); } set { PlayerPrefs.SetInt("Currency", value); } }
 	public static bool Shown(Component sprite) { return sprite.transform.position.x == 0; }
-	public static string Ago(TimeSpan span) { return Convert.ToString(DateTime.Now - span); }
+	public static string Ago(TimeSpan span) { return Convert.ToString(DateTime.Now - span, CultureInfo.InvariantCulture); }
 }

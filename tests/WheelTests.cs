@@ -119,7 +119,7 @@ public class WheelTests
 		string png = Directory.GetFiles(Application.persistentDataPath, "*.png").Single();
 		Assert.Equal(new byte[] { 0x89, 0x50, 0x4E, 0x47 }, File.ReadAllBytes(png).Take(4));
 		Assert.Contains("android.net.Uri.parse(file://" + png + ")", AndroidJavaObject.calls);
-		Assert.Equal("android.content.Intent.setType(image/jpeg)", AndroidJavaObject.calls[AndroidJavaObject.calls.Count - 2]);
+		Assert.Equal("android.content.Intent.setType(image/png)", AndroidJavaObject.calls[AndroidJavaObject.calls.Count - 2]);
 		Assert.EndsWith("startActivity(android.content.Intent)", AndroidJavaObject.calls.Last());
 	}
 }

@@ -79,13 +79,13 @@ public class MainMenuCarScript : MonoBehaviour
         }
         // The sorted arrays are discarded, so the child order in the hierarchy is the order that
         // saved indices refer to.
-        this.tyresFL.OrderBy<GameObject, string>((System.Func<GameObject, string>) (go => go.name)).ToArray<GameObject>();
-        this.tyresFR.OrderBy<GameObject, string>((System.Func<GameObject, string>) (go => go.name)).ToArray<GameObject>();
-        this.tyresRL.OrderBy<GameObject, string>((System.Func<GameObject, string>) (go => go.name)).ToArray<GameObject>();
-        this.tyresRR.OrderBy<GameObject, string>((System.Func<GameObject, string>) (go => go.name)).ToArray<GameObject>();
-        this.spoilers.OrderBy<GameObject, string>((System.Func<GameObject, string>) (go => go.name)).ToArray<GameObject>();
-        this.hoods.OrderBy<GameObject, string>((System.Func<GameObject, string>) (go => go.name)).ToArray<GameObject>();
-        this.neons.OrderBy<GameObject, string>((System.Func<GameObject, string>) (go => go.name)).ToArray<GameObject>();
+        this.tyresFL.OrderBy(go => go.name).ToArray();
+        this.tyresFR.OrderBy(go => go.name).ToArray();
+        this.tyresRL.OrderBy(go => go.name).ToArray();
+        this.tyresRR.OrderBy(go => go.name).ToArray();
+        this.spoilers.OrderBy(go => go.name).ToArray();
+        this.hoods.OrderBy(go => go.name).ToArray();
+        this.neons.OrderBy(go => go.name).ToArray();
         this.StartCoroutine(this.PrepareCar());
     }
 

@@ -201,7 +201,7 @@ public void SpinButton()
 {
 	spin = true;	
 	// The wheel starts at a random motor speed of 300 to 499 with enough torque to hold it.
-	tempMotor.motorSpeed = (float) UnityEngine.Random.Range(300,500);
+	tempMotor.motorSpeed = UnityEngine.Random.Range(300,500);
 	tempMotor.maxMotorTorque = 1000;
 	pivotPoint.GetComponent<WheelJoint2D>().motor = tempMotor;	
 

@@ -8,8 +8,7 @@ public class EnvoirnmentSpawningLevels : MonoBehaviour {
 	void Awake () {
 		// The int overload excludes the upper bound, so only indices 0 to 4 are used. The array
 		// needs at least 5 entries.
-		int a = Random.Range(0, 5);
-		envoirnment[a].SetActive(true);
+		envoirnment[Random.Range(0, 5)].SetActive(true);
 	}
 	
 	// Update is called once per frame

@@ -1126,8 +1126,7 @@ public class MenuScript : MonoBehaviour {
 			// The current player car is destroyed before SpawnCar, so only one HR_PlayerHandler
 			// exists afterwards. FindObjectOfType returns null if none exists, and .gameObject
 			// would then throw.
-			GameObject temp = FindObjectOfType<HR_PlayerHandler> ().gameObject;
-			Destroy (temp);
+			Destroy (FindObjectOfType<HR_PlayerHandler> ().gameObject);
 			sceneManager.GetComponent<HR_GamePlayHandler> ().SpawnCar ();
 		}
 
@@ -2408,11 +2407,10 @@ public class MenuScript : MonoBehaviour {
 				
 				if(PlayerPrefs.HasKey("PlayDate"))
 				{
-						string previousDateString = PlayerPrefs.GetString("PlayDate");
 						
 						// The date is written and parsed in the invariant culture, so a change of
 						// the device's culture between saves still reads it.
-						DateTime previousDate = Convert.ToDateTime(previousDateString, CultureInfo.InvariantCulture);
+						DateTime previousDate = Convert.ToDateTime(PlayerPrefs.GetString("PlayDate"), CultureInfo.InvariantCulture);
 						DateTime currentDate = DateTime.Now;
 						TimeSpan diff = currentDate.Subtract(previousDate);
 						
@@ -2484,8 +2482,7 @@ public class MenuScript : MonoBehaviour {
 			}
 							// The new date is saved immediately, so the panel opens only once per
 							// qualifying day even though this runs every frame.
-							string stringcurrentdate = Convert.ToString(currentDate, CultureInfo.InvariantCulture);
-							PlayerPrefs.SetString("PlayDate", stringcurrentdate);
+							PlayerPrefs.SetString("PlayDate", Convert.ToString(currentDate, CultureInfo.InvariantCulture));
 						}
 						else if (diff.Days > 1)
 						{
@@ -2496,13 +2493,11 @@ public class MenuScript : MonoBehaviour {
 							day4.GetComponent<BoxCollider>().enabled=false;
 							day5.GetComponent<BoxCollider>().enabled=false;
 							day6.GetComponent<BoxCollider>().enabled=false;
-							string tempcurrentdate = Convert.ToString(currentDate, CultureInfo.InvariantCulture);
-							PlayerPrefs.SetString("PlayDate", tempcurrentdate);
+							PlayerPrefs.SetString("PlayDate", Convert.ToString(currentDate, CultureInfo.InvariantCulture));
 						}
 				}else
 				{
-						string stringtempcurrentdate = Convert.ToString(System.DateTime.Now, CultureInfo.InvariantCulture);
-						PlayerPrefs.SetString("PlayDate", stringtempcurrentdate);
+						PlayerPrefs.SetString("PlayDate", Convert.ToString(System.DateTime.Now, CultureInfo.InvariantCulture));
 				}
 				
 		}

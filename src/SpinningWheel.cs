@@ -74,9 +74,7 @@ private void onRewardedEvent(string eventName, string msg)
 
 		PlayerPrefs.SetInt ("Currency", PlayerPrefs.GetInt ("Currency")+500);
 
-		DateTime DATE = DateTime.Now;			
-		string tempString = Convert.ToString (DATE, CultureInfo.InvariantCulture);		
-		PlayerPrefs.SetString ("VIDEOTIME", tempString);			
+		PlayerPrefs.SetString ("VIDEOTIME", Convert.ToString (DateTime.Now, CultureInfo.InvariantCulture));			
 
 
 
@@ -219,10 +217,8 @@ public void ClaimReward()
 		claimRewardButton.SetActive (false);
 
 		PlayerPrefs.SetInt("CLICKABLE",0);
-		DateTime DATE = DateTime.Now;			
-		string tempString = Convert.ToString (DATE, CultureInfo.InvariantCulture);		
 		// HELLO stores the claim time and drives the 12-hour free-gift cooldown in TimeCheck.
-		PlayerPrefs.SetString ("HELLO", tempString);			
+		PlayerPrefs.SetString ("HELLO", Convert.ToString (DateTime.Now, CultureInfo.InvariantCulture));			
 
 
 		freeGiftButton.GetComponent<BoxCollider>().enabled = false;
@@ -240,8 +236,7 @@ public void TimeCheck()
 	if (PlayerPrefs.HasKey ("HELLO")) 
 	{
 		
-		string tempString = PlayerPrefs.GetString ("HELLO");	
-		DateTime oldDate = Convert.ToDateTime (tempString, CultureInfo.InvariantCulture);			
+		DateTime oldDate = Convert.ToDateTime (PlayerPrefs.GetString ("HELLO"), CultureInfo.InvariantCulture);			
 		DateTime newDate = DateTime.Now;				
 		TimeSpan Difference = newDate.Subtract (oldDate);				
 
@@ -271,8 +266,7 @@ public void TimeCheck()
 	if (PlayerPrefs.HasKey ("STATICTIME")) 
 	{
 		
-		string tempString = PlayerPrefs.GetString ("STATICTIME");			
-		DateTime oldDate = Convert.ToDateTime (tempString, CultureInfo.InvariantCulture);			
+		DateTime oldDate = Convert.ToDateTime (PlayerPrefs.GetString ("STATICTIME"), CultureInfo.InvariantCulture);			
 		DateTime newDate = DateTime.Now;				
 		TimeSpan Difference = newDate.Subtract (oldDate);
 
@@ -300,8 +294,7 @@ public void TimeCheck()
 	if (PlayerPrefs.HasKey ("VIDEOTIME")) 
 	{
 			
-		string tempString = PlayerPrefs.GetString ("VIDEOTIME");			
-		DateTime oldDate = Convert.ToDateTime (tempString, CultureInfo.InvariantCulture);			
+		DateTime oldDate = Convert.ToDateTime (PlayerPrefs.GetString ("VIDEOTIME"), CultureInfo.InvariantCulture);			
 		DateTime newDate = DateTime.Now;				
 		TimeSpan Difference = newDate.Subtract (oldDate);
 			
@@ -334,9 +327,7 @@ public void ViewStaticAD()
 
 		PlayerPrefs.SetInt ("Currency", PlayerPrefs.GetInt ("Currency")+50);
 
-		DateTime DATE = DateTime.Now;			
-		string tempString = Convert.ToString (DATE, CultureInfo.InvariantCulture);		
-		PlayerPrefs.SetString ("STATICTIME", tempString);			
+		PlayerPrefs.SetString ("STATICTIME", Convert.ToString (DateTime.Now, CultureInfo.InvariantCulture));			
 		staticButton.GetComponent<BoxCollider>().enabled = false;
 	} 
 	
@@ -347,9 +338,7 @@ public void ViewStaticAD()
 		
 			PlayerPrefs.SetInt ("Currency", PlayerPrefs.GetInt ("Currency") + 50);
 		
-			DateTime DATE = DateTime.Now;			
-			string tempString = Convert.ToString (DATE, CultureInfo.InvariantCulture);		
-			PlayerPrefs.SetString ("STATICTIME", tempString);			
+			PlayerPrefs.SetString ("STATICTIME", Convert.ToString (DateTime.Now, CultureInfo.InvariantCulture));			
 			staticButton.GetComponent<BoxCollider>().enabled = false;
 	}
 }
@@ -377,9 +366,7 @@ public void ViewVideoAd()
 				{
 					PlayerPrefs.SetInt ("Currency", PlayerPrefs.GetInt ("Currency") + 500);
 
-					DateTime DATE = DateTime.Now;			
-					string tempString = Convert.ToString (DATE, CultureInfo.InvariantCulture);		
-					PlayerPrefs.SetString ("VIDEOTIME", tempString);			
+					PlayerPrefs.SetString ("VIDEOTIME", Convert.ToString (DateTime.Now, CultureInfo.InvariantCulture));			
 					videoButton.GetComponent<BoxCollider>().enabled = false;
 				}		
 			}; 
@@ -422,9 +409,7 @@ void AdCallbackhanler(ShowResult result)
 		case ShowResult.Finished:
 		PlayerPrefs.SetInt ("Currency", PlayerPrefs.GetInt ("Currency")+500);
 
-		DateTime DATE = DateTime.Now;			
-		string tempString = Convert.ToString (DATE, CultureInfo.InvariantCulture);		
-		PlayerPrefs.SetString ("VIDEOTIME", tempString);			
+		PlayerPrefs.SetString ("VIDEOTIME", Convert.ToString (DateTime.Now, CultureInfo.InvariantCulture));			
 
 
 		videoButton.GetComponent<BoxCollider>().enabled = false;

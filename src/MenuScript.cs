@@ -2515,15 +2515,15 @@ public class MenuScript : MonoBehaviour {
 				PlayerPrefs.SetInt("CAR"+carcounter.ToString()+"SPEEDLEVEL",2);
 					// The base is the component's current value, which each step sets to the value
 					// it saves, so the next purchase starts from there.
-					float a=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed;
-					float b=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeSpeed;
-					float c=cars[carcounter].GetComponent<MainMenuCarScript>().mintUpgradeSpeed;
-					float d=b-c;
-					d=d/4;
-					d=a+d;				
-					PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"SPEED",d);
-					cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed=d;
-					speedFillBar.fillAmount=d/420;
+					float current=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed;
+					float max=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeSpeed;
+					float min=cars[carcounter].GetComponent<MainMenuCarScript>().mintUpgradeSpeed;
+					float upgraded=max-min;
+					upgraded=upgraded/4;
+					upgraded=current+upgraded;				
+					PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"SPEED",upgraded);
+					cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed=upgraded;
+					speedFillBar.fillAmount=upgraded/420;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
 			}
@@ -2532,15 +2532,15 @@ public class MenuScript : MonoBehaviour {
 			if (PlayerPrefs.GetInt("Currency")>=200){
 				PlayerPrefs.SetInt("Currency",PlayerPrefs.GetInt("Currency")-200);
 				PlayerPrefs.SetInt("CAR"+carcounter.ToString()+"SPEEDLEVEL",3);
-				float a=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed;
-				float b=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeSpeed;
-				float c=cars[carcounter].GetComponent<MainMenuCarScript>().mintUpgradeSpeed;
-				float d=b-c;
-				d=d/4;
-				d=a+d;
-				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"SPEED",d);
-				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed=d;
-				speedFillBar.fillAmount=d/420;
+				float current=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed;
+				float max=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeSpeed;
+				float min=cars[carcounter].GetComponent<MainMenuCarScript>().mintUpgradeSpeed;
+				float upgraded=max-min;
+				upgraded=upgraded/4;
+				upgraded=current+upgraded;
+				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"SPEED",upgraded);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed=upgraded;
+				speedFillBar.fillAmount=upgraded/420;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
 			}
@@ -2549,15 +2549,15 @@ public class MenuScript : MonoBehaviour {
 			if (PlayerPrefs.GetInt("Currency")>=500){
 				PlayerPrefs.SetInt("Currency",PlayerPrefs.GetInt("Currency")-500);
 				PlayerPrefs.SetInt("CAR"+carcounter.ToString()+"SPEEDLEVEL",4);
-				float a=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed;
-				float b=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeSpeed;
-				float c=cars[carcounter].GetComponent<MainMenuCarScript>().mintUpgradeSpeed;
-				float d=b-c;
-				d=d/4;
-				d=a+d;
-				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"SPEED",d);
-				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed=d;
-				speedFillBar.fillAmount=d/420;
+				float current=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed;
+				float max=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeSpeed;
+				float min=cars[carcounter].GetComponent<MainMenuCarScript>().mintUpgradeSpeed;
+				float upgraded=max-min;
+				upgraded=upgraded/4;
+				upgraded=current+upgraded;
+				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"SPEED",upgraded);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed=upgraded;
+				speedFillBar.fillAmount=upgraded/420;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
 			}
@@ -2566,15 +2566,15 @@ public class MenuScript : MonoBehaviour {
 			if (PlayerPrefs.GetInt("Currency")>=1000){
 				PlayerPrefs.SetInt("Currency",PlayerPrefs.GetInt("Currency")-1000);
 				PlayerPrefs.SetInt("CAR"+carcounter.ToString()+"SPEEDLEVEL",5);
-				float a=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed;
-				float b=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeSpeed;
-				float c=cars[carcounter].GetComponent<MainMenuCarScript>().mintUpgradeSpeed;
-				float d=b-c;
-				d=d/4;
-				d=a+d;
-				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"SPEED",d);
-				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed=d;
-				speedFillBar.fillAmount=d/420;
+				float current=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed;
+				float max=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeSpeed;
+				float min=cars[carcounter].GetComponent<MainMenuCarScript>().mintUpgradeSpeed;
+				float upgraded=max-min;
+				upgraded=upgraded/4;
+				upgraded=current+upgraded;
+				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"SPEED",upgraded);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeSpeed=upgraded;
+				speedFillBar.fillAmount=upgraded/420;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
 			}
@@ -2590,15 +2590,15 @@ public class MenuScript : MonoBehaviour {
 			if (PlayerPrefs.GetInt("Currency")>=100){
 				PlayerPrefs.SetInt("Currency",PlayerPrefs.GetInt("Currency")-100);
 				PlayerPrefs.SetInt("CAR"+carcounter.ToString()+"HANDLINGLEVEL",2);
-				float a=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling;
-				float b=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeHandling;
-				float c=cars[carcounter].GetComponent<MainMenuCarScript>().minUpgradeHandling;
-				float d=b-c;
-				d=d/4;
-				d=a+d;				
-				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"HANDLING",d);
-				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling=d;
-				handlingFillBar.fillAmount=d/20;
+				float current=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling;
+				float max=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeHandling;
+				float min=cars[carcounter].GetComponent<MainMenuCarScript>().minUpgradeHandling;
+				float upgraded=max-min;
+				upgraded=upgraded/4;
+				upgraded=current+upgraded;				
+				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"HANDLING",upgraded);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling=upgraded;
+				handlingFillBar.fillAmount=upgraded/20;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
 			}
@@ -2607,15 +2607,15 @@ public class MenuScript : MonoBehaviour {
 			if (PlayerPrefs.GetInt("Currency")>=200){
 				PlayerPrefs.SetInt("Currency",PlayerPrefs.GetInt("Currency")-200);
 				PlayerPrefs.SetInt("CAR"+carcounter.ToString()+"HANDLINGLEVEL",3);
-				float a=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling;
-				float b=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeHandling;
-				float c=cars[carcounter].GetComponent<MainMenuCarScript>().minUpgradeHandling;
-				float d=b-c;
-				d=d/4;
-				d=a+d;
-				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"HANDLING",d);
-				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling=d;
-				handlingFillBar.fillAmount=d/20;
+				float current=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling;
+				float max=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeHandling;
+				float min=cars[carcounter].GetComponent<MainMenuCarScript>().minUpgradeHandling;
+				float upgraded=max-min;
+				upgraded=upgraded/4;
+				upgraded=current+upgraded;
+				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"HANDLING",upgraded);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling=upgraded;
+				handlingFillBar.fillAmount=upgraded/20;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
 			}
@@ -2624,15 +2624,15 @@ public class MenuScript : MonoBehaviour {
 			if (PlayerPrefs.GetInt("Currency")>=500){
 				PlayerPrefs.SetInt("Currency",PlayerPrefs.GetInt("Currency")-500);
 				PlayerPrefs.SetInt("CAR"+carcounter.ToString()+"HANDLINGLEVEL",4);
-				float a=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling;
-				float b=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeHandling;
-				float c=cars[carcounter].GetComponent<MainMenuCarScript>().minUpgradeHandling;
-				float d=b-c;
-				d=d/4;
-				d=a+d;
-				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"HANDLING",d);
-				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling=d;
-				handlingFillBar.fillAmount=d/20;
+				float current=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling;
+				float max=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeHandling;
+				float min=cars[carcounter].GetComponent<MainMenuCarScript>().minUpgradeHandling;
+				float upgraded=max-min;
+				upgraded=upgraded/4;
+				upgraded=current+upgraded;
+				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"HANDLING",upgraded);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling=upgraded;
+				handlingFillBar.fillAmount=upgraded/20;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
 			}
@@ -2641,15 +2641,15 @@ public class MenuScript : MonoBehaviour {
 			if (PlayerPrefs.GetInt("Currency")>=1000){
 				PlayerPrefs.SetInt("Currency",PlayerPrefs.GetInt("Currency")-1000);
 				PlayerPrefs.SetInt("CAR"+carcounter.ToString()+"HANDLINGLEVEL",5);
-				float a=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling;
-				float b=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeHandling;
-				float c=cars[carcounter].GetComponent<MainMenuCarScript>().minUpgradeHandling;
-				float d=b-c;
-				d=d/4;
-				d=a+d;
-				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"HANDLING",d);
-				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling=d;
-				handlingFillBar.fillAmount=d/20;
+				float current=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling;
+				float max=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeHandling;
+				float min=cars[carcounter].GetComponent<MainMenuCarScript>().minUpgradeHandling;
+				float upgraded=max-min;
+				upgraded=upgraded/4;
+				upgraded=current+upgraded;
+				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"HANDLING",upgraded);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeHandling=upgraded;
+				handlingFillBar.fillAmount=upgraded/20;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
 			}
@@ -2666,16 +2666,16 @@ public class MenuScript : MonoBehaviour {
 			if (PlayerPrefs.GetInt("Currency")>=100){
 				PlayerPrefs.SetInt("Currency",PlayerPrefs.GetInt("Currency")-100);
 				PlayerPrefs.SetInt("CAR"+carcounter.ToString()+"BRAKELEVEL",2);
-				float a=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake;
-				float b=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeBrake;
-				float c=cars[carcounter].GetComponent<MainMenuCarScript>().minUpgradeBrake;
-				float d=b-c;
-				d=d/4;
-				d=a+d;
+				float current=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake;
+				float max=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeBrake;
+				float min=cars[carcounter].GetComponent<MainMenuCarScript>().minUpgradeBrake;
+				float upgraded=max-min;
+				upgraded=upgraded/4;
+				upgraded=current+upgraded;
 				
-				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"BRAKES",d);
-				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake=d;
-				brakesFillBar.fillAmount=d/10000;
+				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"BRAKES",upgraded);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake=upgraded;
+				brakesFillBar.fillAmount=upgraded/10000;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
 			}
@@ -2684,15 +2684,15 @@ public class MenuScript : MonoBehaviour {
 			if (PlayerPrefs.GetInt("Currency")>=200){
 				PlayerPrefs.SetInt("Currency",PlayerPrefs.GetInt("Currency")-200);
 				PlayerPrefs.SetInt("CAR"+carcounter.ToString()+"BRAKELEVEL",3);
-				float a=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake;
-				float b=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeBrake;
-				float c=cars[carcounter].GetComponent<MainMenuCarScript>().minUpgradeBrake;
-				float d=b-c;
-				d=d/4;
-				d=a+d;
-				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"BRAKES",d);
-				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake=d;
-				brakesFillBar.fillAmount=d/10000;
+				float current=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake;
+				float max=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeBrake;
+				float min=cars[carcounter].GetComponent<MainMenuCarScript>().minUpgradeBrake;
+				float upgraded=max-min;
+				upgraded=upgraded/4;
+				upgraded=current+upgraded;
+				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"BRAKES",upgraded);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake=upgraded;
+				brakesFillBar.fillAmount=upgraded/10000;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
 			}
@@ -2701,15 +2701,15 @@ public class MenuScript : MonoBehaviour {
 			if (PlayerPrefs.GetInt("Currency")>=500){
 				PlayerPrefs.SetInt("Currency",PlayerPrefs.GetInt("Currency")-500);
 				PlayerPrefs.SetInt("CAR"+carcounter.ToString()+"BRAKELEVEL",4);
-				float a=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake;
-				float b=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeBrake;
-				float c=cars[carcounter].GetComponent<MainMenuCarScript>().minUpgradeBrake;
-				float d=b-c;
-				d=d/4;
-				d=a+d;
-				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"BRAKES",d);
-				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake=d;
-				brakesFillBar.fillAmount=d/10000;
+				float current=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake;
+				float max=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeBrake;
+				float min=cars[carcounter].GetComponent<MainMenuCarScript>().minUpgradeBrake;
+				float upgraded=max-min;
+				upgraded=upgraded/4;
+				upgraded=current+upgraded;
+				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"BRAKES",upgraded);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake=upgraded;
+				brakesFillBar.fillAmount=upgraded/10000;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
 			}
@@ -2718,15 +2718,15 @@ public class MenuScript : MonoBehaviour {
 			if (PlayerPrefs.GetInt("Currency")>=1000){
 				PlayerPrefs.SetInt("Currency",PlayerPrefs.GetInt("Currency")-1000);
 				PlayerPrefs.SetInt("CAR"+carcounter.ToString()+"BRAKELEVEL",5);
-				float a=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake;
-				float b=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeBrake;
-				float c=cars[carcounter].GetComponent<MainMenuCarScript>().minUpgradeBrake;
-				float d=b-c;
-				d=d/4;
-				d=a+d;
-				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"BRAKES",d);
-				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake=d;
-				brakesFillBar.fillAmount=d/10000;
+				float current=cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake;
+				float max=cars[carcounter].GetComponent<MainMenuCarScript>().maxUpgradeBrake;
+				float min=cars[carcounter].GetComponent<MainMenuCarScript>().minUpgradeBrake;
+				float upgraded=max-min;
+				upgraded=upgraded/4;
+				upgraded=current+upgraded;
+				PlayerPrefs.SetFloat("CAR"+carcounter.ToString()+"BRAKES",upgraded);
+				cars[carcounter].GetComponent<MainMenuCarScript>().currentUpgradeBrake=upgraded;
+				brakesFillBar.fillAmount=upgraded/10000;
 			}else{
 				purchaseCashSprite.GetComponent<TweenPosition>().PlayForward();
 			}

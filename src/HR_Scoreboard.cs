@@ -270,13 +270,13 @@ public class HR_Scoreboard : MonoBehaviour
     public void ShowAD(string zone = "rewardedVideoZone")
     {
         ShowOptions options = new ShowOptions();
-        options.resultCallback = AdCallbackhanler;
+        options.resultCallback = AdCallbackHandler;
         Advertisement.Show(zone, options);
     }
 
 
 
-    private void AdCallbackhanler(ShowResult result)
+    private void AdCallbackHandler(ShowResult result)
     {
         switch (result)
         {

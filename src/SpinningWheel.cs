@@ -396,11 +396,11 @@ public void ViewVideoAd()
 public void ShowAD(string zone = "rewardedVideoZone")
 {
 	ShowOptions options = new ShowOptions();
-	options.resultCallback = AdCallbackhanler;
+	options.resultCallback = AdCallbackHandler;
 	Advertisement.Show(zone, options);
 }
 
-void AdCallbackhanler(ShowResult result)
+void AdCallbackHandler(ShowResult result)
 {
 	switch(result)
 	{

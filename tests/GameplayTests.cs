@@ -22,7 +22,7 @@ public class GameplayTests
 		Load(3);
 		Assert.Equal(new[] { "GamePlay" }, AdNetworks.banners);
 		Press("MainMenu");
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		Assert.Equal(new[] { "Loading" }, AdNetworks.banners);
 		Assert.Equal("AdMob interstitial", AdNetworks.shown.Last());
 		Wait(3.9f);
@@ -84,19 +84,19 @@ public class GameplayTests
 	{
 		Start(13, () => LevelManager.levelNumber = 8);
 		LevelManager levels = Find<LevelManager>();
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		Assert.Equal("TARGET : Run for 200.00 KMs", levels.targetLabel2.text);
 		Assert.True(levels.targetLabel2.enabled && !levels.targetLabel.enabled);
 		Wait(3);
 		Assert.True(levels.targetLabel.enabled && !levels.targetLabel2.enabled);
 		Player.distance = 199;
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		Assert.False(General.levelComplete);
 		Player.distance = 200;
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		Assert.True(General.levelComplete && LeaderboardManager.ach8);
 		Assert.Equal(1, PlayerPrefs.GetInt("DISTANCELV9"));
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		Assert.Equal("200.00", Find<HR_Scoreboard>().totalDistance.text);
 		Assert.Equal(2000, Cash);
 		Press("MainMenu");
@@ -114,13 +114,13 @@ public class GameplayTests
 		Engine.scenes[13] = () => { build(); UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag("Player")); };
 		LevelManager.levelNumber = 1;
 		Load(13);
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		Assert.Null(Player);
 		Assert.Equal("TARGET : Run for 5.00 KMs", Find<LevelManager>().targetLabel2.text);
 		Find<HR_GamePlayHandler>().SpawnCar();
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		Player.distance = 5;
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		Assert.True(General.levelComplete);
 	}
 
@@ -136,10 +136,10 @@ public class GameplayTests
 		Start(13, () => LevelManager.levelNumber = level);
 		FieldInfo field = typeof(HR_PlayerHandler).GetField(figure);
 		field.SetValue(Player, Convert.ChangeType(field.FieldType == typeof(int) ? target - 1 : target - 0.01f, field.FieldType));
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		Assert.False(General.levelComplete);
 		field.SetValue(Player, Convert.ChangeType(target, field.FieldType));
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		Assert.True(General.levelComplete);
 		if (key != null)
 			Assert.Equal(1, PlayerPrefs.GetInt(key));
@@ -151,10 +151,10 @@ public class GameplayTests
 		Start(13, () => LevelManager.levelNumber = 40);
 		Player.nearMisses = 49;
 		Player.distance = 24.9f;
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		Assert.False(General.gameOver);
 		Player.distance = 25;
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		Assert.True(General.gameOver);
 		Assert.False(General.levelComplete);
 	}
@@ -191,7 +191,7 @@ public class GameplayTests
 			Load(1);
 			Player.distance = distance;
 			General.gameOver = true;
-			Wait(0.02f);
+			Wait(Scenes.FrameLength);
 		}
 		Press("ViewVideoAd", "ViewVideoAd");
 		Assert.Equal("AdMob rewarded video", AdNetworks.shown.Last());
@@ -208,7 +208,7 @@ public class GameplayTests
 		Player.highSpeedTotal = 30;
 		Player.opposideDirectionTotal = 10;
 		General.levelComplete = true;
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		Assert.DoesNotContain(new[] { 5, 10, 13, 16 }, n => PlayerPrefs.HasKey("ACH" + n));
 		Assert.Equal(2 * (100 + 200 + 150 + 50), Cash);
 		HR_Scoreboard board = Find<HR_Scoreboard>();
@@ -222,7 +222,7 @@ public class GameplayTests
 		Start(1);
 		Player.distance = 20;
 		General.gameOver = true;
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		ShareButtonScript share = Find<ShareButtonScript>();
 		Press("ButtonShare");
 		Assert.Equal(400, Cash);
@@ -230,7 +230,7 @@ public class GameplayTests
 		HR_Scoreboard board = Find<HR_Scoreboard>();
 		Assert.Equal("400", board.totalMoney.text);
 		board.totalMoney.text = "200";
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		Assert.Equal("200", board.totalMoney.text);
 		Assert.Contains(AndroidJavaObject.calls, c => c.EndsWith("startActivity(android.content.Intent)"));
 	}

@@ -24,7 +24,7 @@ public class MenuTests
 		Assert.Equal("INFINITY MARK-II", Menu.carNameLabel.text);
 		Assert.Equal("1234", Menu.bestScoreTimeTrail.text);
 		Menu.soundBar.value = 0.25f;
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		Assert.Equal(0.25f, PlayerPrefs.GetFloat("SOUND"));
 		Assert.Equal(0.25f, AudioListener.volume);
 		Assert.True(Menu.removeADS.activeSelf);

@@ -42,7 +42,7 @@ public class WheelTests
 		SpinningWheel wheel = Find<SpinningWheel>();
 		wheel.wheel.transform.localEulerAngles = new Vector3(0, 0, angle);
 		wheel.giveinaam = true;
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		Press("ClaimReward");
 		Assert.Equal(reward == 0 ? "NO REWARD" : "Earned $ " + reward, wheel.rewardLabel.text);
 		Assert.Equal(reward, Cash);
@@ -67,7 +67,7 @@ public class WheelTests
 		PlayerPrefs.SetString("HELLO", Ago(TimeSpan.FromHours(12)));
 		PlayerPrefs.SetString("STATICTIME", Ago(TimeSpan.FromMinutes(2)));
 		PlayerPrefs.SetString("VIDEOTIME", Ago(TimeSpan.FromMinutes(5)));
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		Assert.All(buttons, b => Assert.True(b.GetComponent<BoxCollider>().enabled));
 		Assert.Equal("WATCH VIDEO AD TO GET FREE $500", wheel.VideoTimerLabel.text);
 	}
@@ -88,7 +88,7 @@ public class WheelTests
 		Assert.False(wheel.videoButton.GetComponent<BoxCollider>().enabled);
 		Assert.StartsWith("00 : 4 : 5", wheel.VideoTimerLabel.text);
 		PlayerPrefs.SetString("VIDEOTIME", Ago(TimeSpan.FromMinutes(5)));
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		Press("ViewVideoAd");
 		Assert.Equal(1050, Cash);
 		Assert.Equal("AdMob rewarded video", AdNetworks.shown.Last());
@@ -104,7 +104,7 @@ public class WheelTests
 		Advertisement.result = result;
 		SpinningWheel wheel = Find<SpinningWheel>();
 		wheel.ShowAD();
-		Wait(0.02f);
+		Wait(Scenes.FrameLength);
 		Assert.Equal(paid, Cash);
 		Assert.Equal(paid == 0, wheel.videoButton.GetComponent<BoxCollider>().enabled);
 	}

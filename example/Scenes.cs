@@ -36,16 +36,17 @@ public static class Scenes
 	}
 
 	/// <summary>True while the scene's button for the method is hidden, its collider is off, or the panel it sits on
-	/// is away or sliding away: a tap can't reach it.</summary>
+	/// is away or sliding or fading away: a tap can't reach it.</summary>
 	public static bool Off(string method)
 	{
 		GameObject button;
 		if (!buttons.TryGetValue(method, out button) || button == null)
 			return false;
 		BoxCollider collider = button.GetComponent<BoxCollider>();
-		TweenPosition slide = button.transform.parent == null ? null : button.transform.parent.GetComponent<TweenPosition>();
+		UITweener panel = button.transform.parent == null ? null
+			: (UITweener)button.transform.parent.GetComponent<TweenPosition>() ?? button.transform.parent.GetComponent<TweenAlpha>();
 		return !button.activeInHierarchy || (collider != null && !collider.enabled)
-			|| (slide != null && (slide.direction < 0 || (slide.direction == 0 && slide.factor == 0)));
+			|| (panel != null && (panel.direction < 0 || (panel.direction == 0 && panel.factor == 0)));
 	}
 
 	/// <summary>Calls the public method on every script of the scene that has it, as a button would, unless its button is off.</summary>
@@ -136,10 +137,10 @@ public static class Scenes
 		return sprite;
 	}
 
-	static GameObject Button(string name, GameObject parent = null)
+	static GameObject Button(string name, GameObject parent = null, bool on = true)
 	{
 		GameObject button = Obj(name, parent);
-		button.AddComponent<BoxCollider>();
+		button.AddComponent<BoxCollider>().enabled = on;
 		return button;
 	}
 
@@ -283,15 +284,16 @@ public static class Scenes
 		SpinningWheel wheel = Add<SpinningWheel>("Spinning wheel");
 		wheel.spinWheelPanel = Fade<UIPanel>("Spin wheel panel");
 		wheel.freeGiftPanel = Slide("Free gift panel", true);
-		wheel.videoButton = Tie(Button("Video ad"), "ViewVideoAd");
-		wheel.staticButton = Tie(Button("Static ad"), "ViewStaticAD");
-		wheel.freeGiftButton = Tie(Button("Free gift"), "FreeGiftButton");
+		// Off until TimeCheck finds each one due, as in the phone's scene.
+		wheel.videoButton = Tie(Button("Video ad", null, false), "ViewVideoAd");
+		wheel.staticButton = Tie(Button("Static ad", null, false), "ViewStaticAD");
+		wheel.freeGiftButton = Tie(Button("Free gift", null, false), "FreeGiftButton");
 		wheel.claimRewardButton = Tie(Obj("Claim reward", null, false), "ClaimReward");
 		wheel.wheel = Obj("Wheel");
 		wheel.pivotPoint = Obj("Pivot");
 		wheel.pivotPoint.AddComponent<WheelJoint2D>().connectedBody = wheel.wheel.AddComponent<Rigidbody2D>();
+		wheel.spinButton = Tie(Obj("Spin", wheel.spinWheelPanel.gameObject), "SpinButton");
 		Fill(wheel);
-		Tie(wheel.spinButton, "SpinButton");
 
 		ShareButtonScript share = Add<ShareButtonScript>("Share");
 		share.sharebutton = Tie(Obj("Share button", share.gameObject), "ButtonShare");

@@ -49,7 +49,7 @@ public class WheelTests
 	}
 
 	[Fact]
-	public void CooldownsCountDownThenReopenAfterTwelveHoursTwoMinutesAndFiveMinutes()
+	public void CooldownsKeepTheButtonsOffAndCountDownThenReopenAfterTwelveHoursTwoMinutesAndFiveMinutes()
 	{
 		Start(0, () =>
 		{
@@ -62,8 +62,8 @@ public class WheelTests
 		Assert.StartsWith("00 : 1 : 3", wheel.StaticTimerLabel.text);
 		Assert.StartsWith("00 : 1 : 4", wheel.VideoTimerLabel.text);
 		GameObject[] buttons = { wheel.freeGiftButton, wheel.staticButton, wheel.videoButton };
-		foreach (GameObject button in buttons)
-			button.GetComponent<BoxCollider>().enabled = false;
+		Assert.All(buttons, b => Assert.False(b.GetComponent<BoxCollider>().enabled));
+		Assert.False(Scenes.Press("SpinButton"));
 		PlayerPrefs.SetString("HELLO", Ago(TimeSpan.FromHours(12)));
 		PlayerPrefs.SetString("STATICTIME", Ago(TimeSpan.FromMinutes(2)));
 		PlayerPrefs.SetString("VIDEOTIME", Ago(TimeSpan.FromMinutes(5)));

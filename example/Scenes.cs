@@ -43,8 +43,7 @@ public static class Scenes
 		if (!buttons.TryGetValue(method, out button) || button == null)
 			return false;
 		BoxCollider collider = button.GetComponent<BoxCollider>();
-		UITweener panel = button.transform.parent == null ? null
-			: (UITweener)button.transform.parent.GetComponent<TweenPosition>() ?? button.transform.parent.GetComponent<TweenAlpha>();
+		UITweener panel = button.transform.parent == null ? null : button.transform.parent.GetComponent<UITweener>();
 		return !button.activeInHierarchy || (collider != null && !collider.enabled)
 			|| (panel != null && (panel.direction < 0 || (panel.direction == 0 && panel.factor == 0)));
 	}
